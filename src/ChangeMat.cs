@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class ChangeMat : MonoBehaviour {
+    public Material[] materials;
+    public GameObject object1;
+    Animator Anim;
+    Renderer rend;
+    public int matint;
+    public int endint;
+    public float Rate;
+    // Use this for initialization
+    void Awake () {
+        // endint equals materials.Length, which is one past the last valid index.
+        endint = materials.Length;
+        rend = GetComponent<Renderer>();
+        Anim = GetComponent<Animator>();
+        SelectMat();
+	}
+    private void Update()
+    {
+        bool B = false;
+        if (Input.GetButtonDown("LMB"))
+        {
+            // Each click advances the material and fires the change animation.
+            matint++;
+            Anim.SetTrigger("Change");
+        }
+        if (matint == endint)
+        {
+            B = true;
+            Anim.SetBool("End",B);
+        }
+        SelectMat();
+    }
+    /// <summary>
+    /// Destroy takes effect at the end of the frame, so the Instantiate below still runs. The
+    /// replacement spawns from object1's own transform.
+    /// </summary>
+    public void End()
+    {
+        Destroy(this.gameObject);
+        Instantiate(object1);
+    }
+    public void SelectMat()
+    {
+        rend.sharedMaterial = materials[matint];
+    }
+}

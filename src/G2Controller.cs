@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// HP drains by damage on each frame the button is held and refills over time; reaching zero shows
+/// an advice strip.
+/// </summary>
+public class G2Controller : MonoBehaviour {
+    public string[] adviceStrips;
+    bool isDead;
+    public Transform UIStrip;
+    public Text stripText;
+    Animator stripAnim;
+    public Transform fistModel;
+    Animator fistAnims;
+    AudioSource audio;
+    public AudioClip[] UISounds;
+    int random;
+    float HP;
+    public float damage;
+    public float maxHP;
+    public float timeMultiplier;
+    // Use this for initialization
+    void Start () {
+        fistAnims = fistModel.GetComponent<Animator>();
+        startUp();
+    }
+    // Update is called once per frame
+    void Update () {
+        // Only this line sets isDead, and only once HP reaches zero or below.
+        if(HP <= 0){
+            isDead = true;
+        }
+        stripAnim.SetBool("Enable",isDead);
+        if (Input.GetButton("LMB") && isDead == false){
+            fistAnims.SetTrigger("Attack");
+            HP = HP-damage;
+        }
+        // Regen runs while HP <= maxHP, so HP can end slightly above maxHP: at HP 9.99, maxHP 10
+        // and gain 0.02 it ends at 10.01.
+        if (isDead == false && HP <= maxHP)
+        {
+            HP = HP + Time.deltaTime*timeMultiplier;        
+        }
+        if(isDead == true){
+            PlayClipA();
+            UIStrip.gameObject.SetActive(true);
+            if(Input.GetButton("LMB")){
+                startUp();
+            }
+        }
+    }
+    private void FixedUpdate()
+    {
+        
+    }
+    /// <summary>
+    /// Integer Random.Range excludes the upper bound, so the index stays inside adviceStrips; an
+    /// empty array throws here.
+    /// </summary>
+    void startUp()
+    {
+        HP = maxHP;
+        random = Random.Range(0,adviceStrips.Length);
+        stripText.text = adviceStrips[random];
+    }
+    void PlayClipA(){
+        audio.clip = UISounds[0];
+        audio.Play();
+    }
+}

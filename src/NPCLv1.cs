@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// NPC dialogue shown line by line from dLog while the player is within talkDist.
+/// </summary>
+public class NPCLv1 : MonoBehaviour
+{
+    public int index;
+    public string[] dLog;
+
+    public bool isTalking, isEnding;
+    public float talkDist;
+    public Transform dialogUI;
+    Animator uiAnim;
+    public Text txt;
+
+    float r;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        index = 0;
+        uiAnim = dialogUI.GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // index must stay inside dLog; Advance does not clamp it at the last line.
+        txt.text = dLog[index];
+        uiAnim.SetBool("active", isTalking);
+
+        if(Vector3.Distance(transform.position, PlayerS.pVector) < talkDist)
+        {
+            // The NPC looks toward the world's vertical axis at the player's height, not at the
+            // player.
+            transform.LookAt(new Vector3(0, PlayerS.pVector.y,0));
+            
+            if(Input.GetButtonDown("LMB"))
+            {
+                // Calls Start, which resets index to 0, before advancing; so every LMB shows
+                // dLog[1].
+                Start();
+                if(isTalking == true)
+                {
+                    Advance();
+                }
+
+            }
+            if(Input.GetButtonDown("RMB") && isTalking == true)
+            {
+                EndB();
+            }
+        }
+        else if(Vector3.Distance(transform.position, PlayerS.pVector) > talkDist && isTalking == true)
+        {
+            End();
+        }
+
+        // After walking away the box stays open 0.5 s (r) before closing. r is never reset, so
+        // later endings close at once.
+        if(isTalking == false && isEnding == true)
+        {
+            if(r < 0.5f)
+            {
+                r += Time.deltaTime;
+            }
+            else if (r >= 0.5f)
+            {  
+                EndB();
+            }
+        }
+    }
+
+    void Advance()
+    {
+        index++;
+        uiAnim.SetTrigger("a");
+    }
+    void StartTXT()
+    {
+        dialogUI.gameObject.SetActive(true);
+        if(index != 0)
+            index = 0;
+        isTalking = true;
+    }
+
+    void End()
+    {
+        isTalking = false;
+        isEnding = true;
+    }
+    void EndB()
+    {
+        dialogUI.gameObject.SetActive(false);
+        index = 0;
+        isEnding = false;
+    }
+
+
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// NPC dialogue driven by an index stepped with the mouse buttons and limited by a delay between
+/// presses.
+/// </summary>
+public class NPCh2 : MonoBehaviour {
+
+	public bool isTalking;
+
+	public int dialogueInt;
+	int endInt;
+
+	public AudioClip audio;
+	AudioSource aSource;
+
+	public Transform UI;
+	public Text textUI;
+	public string[] dialogueText;
+
+	Animator uiAnimator;
+
+	public float timeDelay;
+	float tdA;
+
+
+
+	// Use this for initialization
+	void Start () {
+		aSource = GetComponent <AudioSource> ();
+		uiAnimator = UI.GetComponent <Animator> ();
+
+		// Ends one past the last line; e.g. 3 lines give endInt 4, so the conversation closes when
+		// the index reaches 4.
+		endInt = dialogueText.Length + 1;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The panel shows whenever isTalking is true.
+		uiAnimator.SetBool ("UIShow", isTalking == true);
+
+		if (isTalking == true) {
+			// Written every frame, so with several NPCs the last one to update sets the shared
+			// flag.
+			CH2Controller.talking = true;
+
+			// Non-short-circuit &, so both sides are evaluated.
+			if ((Input.GetButtonDown ("LMB") & tdA <= 0)) {
+				dialogueInt++;
+				tdA = timeDelay;
+				uiAnimator.SetTrigger ("Select");
+
+			}
+			if ((Input.GetButtonDown ("RMB") & tdA <= 0)) {
+				tdA = timeDelay;
+				// Nothing here keeps the index from going below zero.
+				dialogueInt--;
+				uiAnimator.SetTrigger ("Select");
+			}
+
+			if (tdA > 0){
+				tdA -= Time.deltaTime;
+			}
+
+
+			// Exact match only, so the conversation ends just when stepping forward lands on
+			// endInt.
+			if (dialogueInt == endInt) {
+				endConversation ();
+			}
+
+			SelectUI ();
+		} else if (isTalking == false) {
+			CH2Controller.talking = false;
+		}
+	}
+
+	void FixedUpdate (){
+
+	}
+
+	void endConversation(){
+		isTalking = false;
+	}
+
+	public void StartConversation (){
+		isTalking = true;
+		dialogueInt = 0;
+		// Starting with the delay keeps the click that opened the talk from also advancing it.
+		tdA = timeDelay;
+		SelectUI ();
+	}
+
+	public void SelectUI (){
+
+	}
+
+}

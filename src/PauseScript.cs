@@ -1,0 +1,70 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Pausing sets the flag at once but freezes time only after timetoTruePause seconds, leaving the
+/// animator time to play.
+/// </summary>
+public class PauseScript : MonoBehaviour
+{
+    public Transform UItoEnable;
+    Animator UIAnim;
+
+    public static bool isPaused;
+
+    public static int menuSelect;
+
+    public float timetoTruePause;
+    float TTTPA;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        //Pauses Game
+        UIAnim.SetBool("Pause", isPaused);
+        if (Input.GetButtonDown("ESC"))
+        {
+          if(isPaused == true)
+            {
+                unPause();
+            }
+          else
+            {
+                pause();
+            }
+        }
+        if(isPaused == true)
+        {
+            //tiny delay
+            if(TTTPA > 0f)
+            {
+                // Uses Time.deltaTime, which still runs because timeScale is not yet 0.
+                TTTPA -= Time.deltaTime;
+            }
+            if(TTTPA <= 0f)
+            {
+                Time.timeScale = 0;
+            }
+        }
+      
+    }
+
+    public void unPause()
+    {
+      isPaused = false;
+      Time.timeScale = 1;
+    }
+    public void pause()
+    {
+        isPaused = true;
+        TTTPA = timetoTruePause;
+    }
+
+
+}

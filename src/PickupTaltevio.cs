@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A throwable object. Once picked up it follows the player's rotation, and on click it is detached
+/// and slides forward.
+/// </summary>
+public class PickupTaltevio : MonoBehaviour
+{
+    public Transform player;
+    public float pickupSpeed;
+    public float throwSpeed;
+    private SphereCollider sc;
+    public Transform AreaPickup;
+    PickupArea area;
+    public bool pickupped;
+    TaltevioPlayer playerCode;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        sc = this.GetComponent<SphereCollider>();
+        playerCode = player.GetComponent<TaltevioPlayer>();
+        area = AreaPickup.GetComponent<PickupArea>();
+        // Zero speed keeps the object still until it is first thrown.
+        throwSpeed = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(pickupped)
+        {
+            this.transform.rotation = player.rotation;
+            if (Input.GetButtonDown("LMB"))
+            {
+                this.transform.parent = null;
+                Throw();
+                // After a throw, throwSpeed stays at 12 and is never reset, so the object keeps
+                // moving.
+                throwSpeed = 12;
+                sc.enabled = true;
+                pickupped = false;
+            }
+        }
+    }
+
+    private void FixedUpdate()
+    {
+        // Translate works in local space by default, so the world forward vector is applied again
+        // relative to the object's rotation.
+        this.transform.Translate(transform.forward * throwSpeed * Time.deltaTime);
+    }
+
+    private void Throw()
+    {
+
+    }
+
+    private void OnCollisionEnter(Collision col)
+    {
+        pickupped = false;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides all direct children of this object, including the caller's own button.
+/// </summary>
+public class nxDayCont : MonoBehaviour
+{
+    public void disableOtherButtons()
+    {
+        foreach (Transform transform in this.transform)
+        {
+            transform.gameObject.SetActive(false);
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Score with a cap; the score is clamped to maxScore each frame once reached.
+/// </summary>
+public class sideActivityScore : MonoBehaviour
+{
+
+    public bool endsOnMaxScore;
+
+    public float currScore;
+    public float maxScore;
+
+    public Text score;
+
+    public static sideActivityScore instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(currScore >= maxScore)
+        {
+            if(endsOnMaxScore == true)
+            {
+                // This fires on every frame while the score is at the cap.
+                transition.instance.sTransitionEndSideActivity();
+            }
+            currScore = maxScore;
+            score.text = currScore.ToString();
+        }
+    }
+
+    public void addScore()
+    {
+        if (currScore >= maxScore)
+        {
+            return;
+        }
+        currScore += 1;
+    }
+
+    public void addScoreVariable(float add)
+    {
+        if (currScore >= maxScore)
+        {
+            return;
+        }
+        currScore += add;
+    }
+}
