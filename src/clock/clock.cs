@@ -12,7 +12,7 @@ namespace clock{
 
     public enum tod{
         earlyMorning, morning, afternoon, sunset, dusk,
-        customStart
+        customStart, na
     }
 
     public enum w{
