@@ -50,9 +50,8 @@ public class HubMenu : MonoBehaviour
             //Moving Up in the Menu
             if (initialD <=0f)
             {
-                // menuInt is not clamped to maxInt or zero, so holding up or down past the ends
-                // indexes outside cameraPoints.
-                menuInt += 1;
+                // menuInt stays within 0..maxInt, the last camera point.
+                menuInt = Mathf.Min(menuInt + 1, maxInt);
                 initialD = menuDelay;
             }
         }
@@ -62,7 +61,7 @@ public class HubMenu : MonoBehaviour
             //Moving Down in the Menu
             if (initialD <= 0f)
             {
-                menuInt -= 1;
+                menuInt = Mathf.Max(menuInt - 1, 0);
                 initialD = menuDelay;
             }
         }

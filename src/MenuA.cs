@@ -85,6 +85,7 @@ public class menuA : MonoBehaviour
     //IN ORDER//
     public void PlayGame()
     {
+        SceneManager.LoadSceneAsync(LevelName);
     }
 
     public void ChapterSelect()
@@ -94,5 +95,6 @@ public class menuA : MonoBehaviour
 
     public void QuitGame()
     {
+        Application.Quit();
     }
 }

@@ -59,9 +59,9 @@ public class options_ti : MonoBehaviour
     public void SetAudio(float audio)
     {
         audioLevel = audio;
-        // The value goes straight to the mixer's exposed "volume" parameter, in that parameter's
-        // units.
-        mixer.SetFloat("volume", audio);
+        // The value goes straight to the mixer's exposed "Volume" parameter, the one prefsInit
+        // sets, in that parameter's units.
+        mixer.SetFloat("Volume", audio);
     }
 
     public void SetQuality(int Quality)
@@ -91,7 +91,7 @@ public class options_ti : MonoBehaviour
     {
         audioLevel = 0;
         AudioSlider.value = 0;
-        mixer.SetFloat("volume", 0);
+        mixer.SetFloat("Volume", 0);
         sensitivity = 1.5f;
         sensitivitySlider.value = 1.5f;
     }

@@ -19,15 +19,7 @@ public static class MenuScene
         Host.Build("menu", () =>
         {
             new GameObject("gameInit").AddComponent<gameInit>();
-            var sound = new GameObject("soundManager");
-            sound.AddComponent<AudioSource>();
-            sound.AddComponent<soundManager>().pause = new AudioClip { name = "pause" };
-            var music = new GameObject("music");
-            music.AddComponent<AudioSource>();
-            music.AddComponent<musicManager>().type = global::music.songTypes.custom;
-            var fade = new GameObject("transition");
-            fade.AddComponent<Animator>();
-            fade.AddComponent<transition>();
+            Basics();
             menu = new GameObject("menu").AddComponent<mainMenu>();
             menu.hypothesisSelect = Panel("hypothesisSelect", menu);
             menu.options = Panel("options", menu);
@@ -38,6 +30,22 @@ public static class MenuScene
             menu.cont = new Sprite { name = "cont" };
         });
         return menu;
+    }
+
+    /// <summary>What every scene has: the sound cues, the music player and the transition.</summary>
+    public static void Basics()
+    {
+        var sound = new GameObject("soundManager");
+        sound.AddComponent<AudioSource>();
+        soundManager cues = sound.AddComponent<soundManager>();
+        cues.pause = new AudioClip { name = "pause" };
+        cues.hStartSting = new AudioClip { name = "hStartSting" };
+        var music = new GameObject("music");
+        music.AddComponent<AudioSource>();
+        music.AddComponent<musicManager>().type = global::music.songTypes.custom;
+        var fade = new GameObject("transition");
+        fade.AddComponent<Animator>();
+        fade.AddComponent<transition>();
     }
 
     static GameObject Panel(string name, Component parent)

@@ -45,6 +45,9 @@ namespace StandIn
             sceneToLoad = null;
             Time.Reset(); Input.Reset(); PlayerPrefs.DeleteAll();
             Cursor.lockState = CursorLockMode.None; Cursor.visible = true;
+            Screen.SetResolution(1920, 1080, true);
+            QualitySettings.SetQualityLevel(0);
+            QualitySettings.antiAliasing = 0;
             SceneManager.Reset();
             Steamworks.SteamClient.Reset();
         }
