@@ -20,6 +20,7 @@ public class PauseScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        UIAnim = UItoEnable.GetComponent<Animator>();
         
     }
 

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Checkpoint marker that is hidden at once when the saved marker matches this scene's build index,
-/// else after two seconds.
+/// Checkpoint marker that is hidden at once when the saved marker matches this scene, else after
+/// two seconds.
 /// </summary>
 public class checkpoint : MonoBehaviour
 {
@@ -27,8 +27,8 @@ public class checkpoint : MonoBehaviour
         scnInt = scn.buildIndex;
         print(scnInt);
 
-        // The key is read as an int here, while clickNextScene stores a string under it.
-        if (PlayerPrefs.GetInt("XXUOPMNAHZZ",0) != scnInt)
+        // The key holds the saved scene's name, as clickNextScene and metaCont2D store it.
+        if (PlayerPrefs.GetString("XXUOPMNAHZZ", "") != scn.name)
         {
             StartCoroutine(destroyCheckPoint());
             

@@ -302,6 +302,8 @@ public class metaCont: MonoBehaviour
     /// </summary>
     void updateTime()
     {
+        x = Input.GetAxis("Horizontal");
+        y = Input.GetAxis("Vertical");
         if(ttiA <= timetoIdle && x == 0f && y == 0f)
         {
             ttiA += Time.deltaTime;

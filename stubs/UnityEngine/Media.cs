@@ -14,9 +14,12 @@ namespace UnityEngine
     public class Font : Object { }
     public class Mesh : Object { }
 
+    public class Shader : Object { }
+
     public class Material : Object
     {
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+        public Material(Shader shader) { }
         public Material(Material source) { name = source.name; properties = new Dictionary<string, object>(source.properties); }
         public Color color { get => properties.TryGetValue("_Color", out object c) ? (Color)c : Color.white; set => SetColor("_Color", value); }
         public Texture mainTexture { get => properties.TryGetValue("_MainTex", out object t) ? (Texture)t : null; set => SetTexture("_MainTex", value); }
