@@ -111,14 +111,15 @@ public static class PlayScene
     /// <summary>metaCont with menuButtons on one object, and the HUD objects it finds by name.</summary>
     public static metaCont Meta()
     {
-        metaCont meta = World.Add<metaCont>("META");
-        meta.gameObject.AddComponent<AudioSource>();
-        meta.gameObject.AddComponent<menuButtons>().enabled = false;
-        meta.confirmObj = World.Child("confirm", meta, false);
-        meta.timetoIdle = 30f;
         World.Add<Animator>("pauseUI");
         World.Add<Animator>("idleUI");
         new GameObject("combatHUDv2");
+        var go = new GameObject("META");
+        go.AddComponent<AudioSource>();
+        go.AddComponent<menuButtons>().enabled = false;
+        metaCont meta = go.AddComponent<metaCont>();
+        meta.confirmObj = World.Child("confirm", meta, false);
+        meta.timetoIdle = 30f;
         return meta;
     }
 }

@@ -42,6 +42,18 @@ public static class World
         return slider;
     }
 
+    /// <summary>A numbered event step that waits, the last of its chain.</summary>
+    public static EventStarter Step(string number, float wait = 1f)
+    {
+        var go = new GameObject(number);
+        go.AddComponent<WaitNextEvent>().waitTime = wait;
+        EventStarter step = go.AddComponent<EventStarter>();
+        step.eventType = EventStarter.eventTypes.wait;
+        step.isFinal = true;
+        step.eventOrder = new string[3];
+        return step;
+    }
+
     public static void Frames(int count, float step = 0.02f)
     {
         for (int i = 0; i < count; i++) Host.Frame(step);
