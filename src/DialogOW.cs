@@ -121,12 +121,13 @@ public class DialogOW : MonoBehaviour
     {
         curr.StopDialogOW();
         isTalking = false;
-        // A chained dialogue leaves the player locked; only the last one restores the rigidbody
-        // and clears inEvent.
+        // A chained dialogue leaves the player locked and starts the next step; only the last one
+        // restores the rigidbody and clears inEvent.
         if (hasNextEvent)
         {
             dialogAnimContOW.enable = false;
             text.text = "";
+            curr.nextEvent.StartNextEvent();
         }
         else
         {

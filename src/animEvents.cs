@@ -15,6 +15,11 @@ public class animEvents : MonoBehaviour
     public Sprite newSprite;
     Image img;
 
+    void Awake()
+    {
+        img = GetComponent<Image>();
+    }
+
     public void loadScene()
     {
         SceneManager.LoadSceneAsync(nextScene);

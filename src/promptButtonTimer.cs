@@ -60,6 +60,7 @@ public class promptButtonTimer : MonoBehaviour
             }
             soundManager.instance.playPromptSting(false);
         }
+        StartCoroutine(exit());
     }
 
     /// <summary>

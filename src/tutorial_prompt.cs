@@ -66,8 +66,9 @@ public class tutorial_prompt : MonoBehaviour
     // closes prompt
     IEnumerator endPrompt()
     {
-        // timeScale is restored only after animTime has elapsed.
-        yield return new WaitForSeconds(animTime);
+        // timeScale is restored only after animTime has elapsed, counted in real time since the
+        // game is paused.
+        yield return new WaitForSecondsRealtime(animTime);
         promptObj.SetActive(false);
         Time.timeScale = 1;
     }

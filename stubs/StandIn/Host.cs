@@ -93,6 +93,7 @@ namespace StandIn
             Input.BeginFrame();
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
+            Time.unscaledTime += step;
             List<Component> scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => c is MonoBehaviour).ToList();
             foreach (Component c in scripts)
                 if (Runs(c) && !c.started) { c.started = true; Call(c, "Start"); }

@@ -10,9 +10,10 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
+        public static float unscaledTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        internal static void Reset() { deltaTime = 0f; time = 0f; timeScale = 1f; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { deltaTime = 0f; time = 0f; unscaledTime = 0f; timeScale = 1f; fixedDeltaTime = 0.02f; }
     }
 
     public static class Input

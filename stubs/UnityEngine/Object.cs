@@ -150,11 +150,12 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal float resumeAt;
+        internal bool realtime;
         internal Coroutine waitFor;
         internal bool done;
         internal int stepped;
 
-        internal bool Ready => !done && Time.time + 1e-5f >= resumeAt && (waitFor == null || waitFor.done);
+        internal bool Ready => !done && (realtime ? Time.unscaledTime : Time.time) + 1e-5f >= resumeAt && (waitFor == null || waitFor.done);
 
         /// <summary>Runs the routine up to its next yield.</summary>
         internal void Step()
@@ -171,7 +172,8 @@ namespace UnityEngine
                 switch (top.Current)
                 {
                     case IEnumerator inner: stack.Push(inner); continue;
-                    case WaitForSeconds w: resumeAt = Time.time + w.seconds; return;
+                    case WaitForSeconds w: resumeAt = Time.time + w.seconds; realtime = false; return;
+                    case WaitForSecondsRealtime r: resumeAt = Time.unscaledTime + r.seconds; realtime = true; return;
                     case Coroutine c: waitFor = c; return;
                     default: return;
                 }
@@ -184,6 +186,12 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForSecondsRealtime : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float time) { seconds = time; }
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
