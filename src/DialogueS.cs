@@ -115,11 +115,13 @@ public class DialogueS : MonoBehaviour
         if (Input.GetButtonDown("SPC") && index != endIndex && index > 0)
         {
             NextEvent();
+            return;
         }
 
         if (index == endIndex)
         {
             NextEvent();
+            return;
         }
 
         if (isTalking)
@@ -172,7 +174,7 @@ public class DialogueS : MonoBehaviour
 
         if (text.text == dialog[index] && delayA <= 0 && advance)
         {
-            if (index > 0 || index != endIndex)
+            if (index > 0 && index < endIndex - 1)
             {
                 Advance();
             }

@@ -39,12 +39,14 @@ public class NPCLv1 : MonoBehaviour
             
             if(Input.GetButtonDown("LMB"))
             {
-                // Calls Start, which resets index to 0, before advancing; so every LMB shows
-                // dLog[1].
-                Start();
+                // The first click opens the dialogue at dLog[0]; later clicks step the lines.
                 if(isTalking == true)
                 {
                     Advance();
+                }
+                else
+                {
+                    StartTXT();
                 }
 
             }
@@ -93,6 +95,7 @@ public class NPCLv1 : MonoBehaviour
     }
     void EndB()
     {
+        isTalking = false;
         dialogUI.gameObject.SetActive(false);
         index = 0;
         isEnding = false;

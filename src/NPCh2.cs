@@ -94,7 +94,7 @@ public class NPCh2 : MonoBehaviour {
 	}
 
 	public void SelectUI (){
-
+		textUI.text = (dialogueInt >= 0 && dialogueInt < dialogueText.Length) ? dialogueText [dialogueInt] : "";
 	}
 
 }

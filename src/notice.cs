@@ -7,7 +7,7 @@ public class notice : MonoBehaviour
 {
     Animator anim;
     // Start is called before the first frame update
-    void Start()
+    void Awake()
     {
         anim = GetComponent<Animator>();
     }

@@ -12,7 +12,7 @@ public class swapIMGEVNT : MonoBehaviour
     }
     void Start()
     {
-        d2dIMG = GetComponent<Material>();
+        d2dIMG = GetComponent<Renderer>().material;
     }
     public void setNextIMG(Texture nx) 
     {

@@ -101,11 +101,45 @@ public static class PlayScene
         s.projectile = new[] { Host.Prefab("impact0"), Host.Prefab("impact1"), Host.Prefab("impact2") };
         s.alertArea = Host.Prefab("alertArea");
 
+        Floor();
+        return p;
+    }
+
+    /// <summary>The Taltevio platformer player, named PLAYER, on a floor of the ground layer.</summary>
+    public static TaltevioPlayer Taltevio()
+    {
+        GameObject go = new GameObject("PLAYER") { tag = "Player" };
+        Add<AudioSource>(go);
+        Add<Rigidbody>(go);
+        Add<CapsuleCollider>(go);
+        TaltevioPlayer t = Add<TaltevioPlayer>(go);
+        GameObject model = World.Child("model", t);
+        Add<Animator>(model);
+        Add<Renderer>(World.Child("body", model.transform)).materials = new[] { NewMaterial(), NewMaterial() };
+        t.Camera = World.Add<Camera>("camera").transform;
+        t.playerFoot = World.Child("foot", t).transform;
+        t.playerFoot.localPosition = new Vector3(0f, 0.1f, 0f);
+        t.ground = 1 << GroundLayer;
+        t.rad = 0.2f;
+        t.OldSpeed = 10f;
+        t.MaxSpeed = 8f;
+        t.JumpForce = 5f;
+        t.GravityForce = 20f;
+        t.MaxJumpInt = 1;
+        t.jumpCooldown = 0.2f;
+        t.stepFloat = 0.3f;
+        t.MaxHealth = t.health = 3;
+        t.healthText = World.Add<Text>("health");
+        Floor();
+        return t;
+    }
+
+    public static void Floor()
+    {
         BoxCollider floor = World.Add<BoxCollider>("floor");
         floor.gameObject.layer = GroundLayer;
         floor.size = new Vector3(100f, 1f, 100f);
         floor.transform.position = new Vector3(0f, -0.5f, 0f);
-        return p;
     }
 
     /// <summary>metaCont with menuButtons on one object, and the HUD objects it finds by name.</summary>
