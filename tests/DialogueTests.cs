@@ -284,6 +284,48 @@ public class DialogueTests
     }
 
     [Fact]
+    public void CutsceneActorsFollowTheLineIndex()
+    {
+        DialogueS ds = null;
+        Transform walker = null, sitter = null, spot = null, look = null;
+        World.Scene("h1", () =>
+        {
+            ds = World.Add<DialogueS>("cutscene");
+            ds.enabled = false;
+            ds.dialog = new[] { "", "Line." };
+            ds.dObj = World.Child("bar", ds).transform;
+            World.Child("speaker", ds.dObj);
+            walker = World.Add<UnityEngine.AI.NavMeshAgent>("walker").transform;
+            walker.gameObject.AddComponent<Animator>();
+            sitter = World.Add<Animator>("sitter").transform;
+            World.Child("head", sitter);
+            World.Child("head", walker);
+            Transform[] Pair(Transform second) => new[] { World.Point(0f), second };
+            spot = World.Point(3f);
+            look = World.Point(0f, 0f, 10f);
+            DialogueA a = ds.gameObject.AddComponent<DialogueA>();
+            a.CurrentDialogueEvent = ds.transform;
+            a.Actor1 = a.Actor2 = walker;
+            a.Actor3 = a.Actor4 = a.Actor5 = sitter;
+            a.Actor1Head = a.Actor2Head = walker.GetChild(0);
+            a.Actor3Head = a.Actor4Head = a.Actor5Head = sitter.GetChild(0);
+            a.a1navPos = a.a2navPos = Pair(spot);
+            a.a1headLook = a.a2headLook = a.a3headLook = a.a4headLook = a.a5headLook = Pair(look);
+            DialogueAStatic st = ds.gameObject.AddComponent<DialogueAStatic>();
+            st.Actor1 = st.Actor2 = st.Actor3 = st.Actor4 = st.Actor5 = sitter;
+            st.Actor1Head = st.Actor2Head = st.Actor3Head = st.Actor4Head = st.Actor5Head = sitter.GetChild(0);
+            st.a1headLook = st.a2headLook = st.a3headLook = st.a4headLook = st.a5headLook = Pair(look);
+        });
+        Host.Frame();
+        ds.index = 1;
+        World.Frames(60);
+        Assert.Equal(spot.position, walker.position);
+        Assert.Equal(1, sitter.GetComponent<Animator>().GetInteger("States"));
+        Assert.True(Vector3.Angle(sitter.GetChild(0).forward, look.position - sitter.position) < 1f);
+        Assert.Empty(Host.Exceptions);
+    }
+
+    [Fact]
     public void NpcChatTakesTheCamerasAndGivesThemBack()
     {
         NPCGeneric npc = null;
