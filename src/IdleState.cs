@@ -13,6 +13,7 @@ public class IdleState : MonoBehaviour
     void Start()
     {
         uiAnimator = idleUI.GetComponent<Animator>();
+        timetoIdleA = timetoIdle;
     }
 
     // Update is called once per frame

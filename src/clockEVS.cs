@@ -59,10 +59,14 @@ public class clockEVS : MonoBehaviour
             }
 
 
+            // Cash, and missions on day 2, pick the good or bad event below instead.
+            if(segMode != 2 && !(segMode == 1 && daySetter.day == 2))
+            {
             if(is3DEvnt == false)
             nextEvent.StartNextEvent();
             else
             transition.instance.sTransEvent(nextEvent);
+            }
 
 
         switch(segMode)

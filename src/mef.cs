@@ -12,11 +12,11 @@ public class mef : MonoBehaviour
         ow_clock.storeTime();
         ow_clock.instance.setTimeRate(clock.t.o2);
         soundManager.instance.playHStartSting();
-        // When all three missions are done this starts one transition, and the checks below can
-        // start a second one in the same call.
+        // When all three missions are done this is the only transition.
         if (daySetter.mission1 == 1 && daySetter.mission2 == 1 && daySetter.mission3 == 1)
         {
             transition.instance.sLongTransitionNextScene("h2s09");
+            return;
         }
         // On days other than 2, the day ends only at hour 20 exactly; on day 2 it ends at hour 16
         // or later.
