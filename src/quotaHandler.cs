@@ -85,10 +85,10 @@ public class quotaHandler : MonoBehaviour
         }
         else
         {
-            // Integer division gives 0 until every enemy counts, then 100. With maxEnemies 0 it
+            // The cleared share in whole percent, e.g. 2 of 3 gives 66. With maxEnemies 0 it
             // throws.
-            qu = enemiesCleared / maxEnemies;
-            currQuota = qu * 100;
+            qu = enemiesCleared * 100 / maxEnemies;
+            currQuota = qu;
             Debug.Log(currQuota.ToString());
         }
 
