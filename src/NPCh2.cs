@@ -93,6 +93,19 @@ public class NPCh2 : MonoBehaviour {
 		SelectUI ();
 	}
 
+	// The zone around the NPC is a talk area while the player is inside.
+	void OnTriggerEnter (Collider other){
+		if (other.gameObject.CompareTag ("Player")) {
+			CH2Controller.talkArea = true;
+		}
+	}
+
+	void OnTriggerExit (Collider other){
+		if (other.gameObject.CompareTag ("Player")) {
+			CH2Controller.talkArea = false;
+		}
+	}
+
 	public void SelectUI (){
 		textUI.text = (dialogueInt >= 0 && dialogueInt < dialogueText.Length) ? dialogueText [dialogueInt] : "";
 	}

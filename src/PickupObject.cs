@@ -33,6 +33,21 @@ public class PickupObject : MonoBehaviour {
 		}
 	}
 
+	// The zone around the object is a talk and pick-up area while the player is inside.
+	void OnTriggerEnter (Collider other){
+		if (other.gameObject.CompareTag ("Player")) {
+			CH2Controller.talkArea = true;
+			CH2Controller.pickupArea = true;
+		}
+	}
+
+	void OnTriggerExit (Collider other){
+		if (other.gameObject.CompareTag ("Player")) {
+			CH2Controller.talkArea = false;
+			CH2Controller.pickupArea = false;
+		}
+	}
+
 	public void PickUp (){
 		CH2Controller.holding = true;
 		transform.rotation = ch2.holdingPOS.rotation;

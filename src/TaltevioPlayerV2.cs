@@ -82,9 +82,8 @@ public class TaltevioPlayerV2 : MonoBehaviour
 
         MoveDir = (h * Camera.right + v * Camera.forward);
         MoveDir = transform.TransformDirection(MoveDir.normalized);
-        // Speed and the kept vertical velocity are both scaled by deltaTime; at 60 fps the y speed
-        // shrinks to about 1/60 each frame, so velocity stays far below Speed.
-        RB.velocity = new Vector3(MoveDir.x * Speed * Time.deltaTime, RB.velocity.y * Time.deltaTime, MoveDir.z * Speed * Time.deltaTime);
+        // Speed is scaled by deltaTime; the vertical velocity is kept, so jumps and falls act.
+        RB.velocity = new Vector3(MoveDir.x * Speed * Time.deltaTime, RB.velocity.y, MoveDir.z * Speed * Time.deltaTime);
 
         // Force without a ForceMode is mass-dependent and applied per frame, so its strength
         // varies with frame rate.

@@ -67,7 +67,7 @@ public static class PlayScene
         Add<AudioListener>(p.camToDisable);
         p.Camera = holder.transform.GetChild(0);
         p.ground = 1 << GroundLayer;
-        p.sRadius = 0.3f;
+        p.sRadius = 0.1f;
         p.speed = p.pSpeed = 5f;
         p.tSpeed = 10f;
         p.jumpForce = 6f;
