@@ -38,6 +38,7 @@ public class BasicPlayerFull : MonoBehaviour {
 		PlayerModel = transform.GetChild (0);
 		PlayerModelAnimations = PlayerModel.GetComponent <Animator> ();
 		RB = GetComponent <Rigidbody>();
+		playerAudio = GetComponent <AudioSource> ();
 	}
 	
 	// Update is called once per frame

@@ -34,6 +34,7 @@ public class Simple3D_Player : MonoBehaviour {
 		PlayerModel = transform.GetChild (0);
 		PlayerModelAnimations = PlayerModel.GetComponent <Animator> ();
 		RB = GetComponent <Rigidbody>();
+		playerAudio = GetComponent <AudioSource> ();
 	}
 	
 	// Update is called once per frame

@@ -62,7 +62,7 @@ namespace Character.Player{
 
             Vector2 start = transform.position + transform.right * 0.4f + transform.up * 0.5f;  //Align with player's feet.
             leftFootHit = Physics2D.Raycast(start + (Vector2)transform.up * 0.5f, -transform.up, 0.7f);
-            rightFootHit = Physics2D.Raycast(start * -transform.right + (Vector2)transform.up * 0.5f, -transform.up, 0.7f);
+            rightFootHit = Physics2D.Raycast(start - (Vector2)transform.right * 0.8f + (Vector2)transform.up * 0.5f, -transform.up, 0.7f);
 
             // A foot counts only if its ray hits and the surface normal is within the limit of
             // world up, under 55 degrees by default.
