@@ -25,10 +25,12 @@ public class ChangeMat : MonoBehaviour {
             matint++;
             Anim.SetTrigger("Change");
         }
-        if (matint == endint)
+        // Past the last material only the end animation is left to play.
+        if (matint >= endint)
         {
             B = true;
             Anim.SetBool("End",B);
+            return;
         }
         SelectMat();
     }

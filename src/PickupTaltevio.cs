@@ -60,5 +60,6 @@ public class PickupTaltevio : MonoBehaviour
     private void OnCollisionEnter(Collision col)
     {
         pickupped = false;
+        throwSpeed = 0;
     }
 }

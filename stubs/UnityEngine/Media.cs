@@ -21,7 +21,8 @@ namespace UnityEngine
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
         public Material(Shader shader) { }
         public Material(Material source) { name = source.name; properties = new Dictionary<string, object>(source.properties); }
-        public Color color { get => properties.TryGetValue("_Color", out object c) ? (Color)c : Color.white; set => SetColor("_Color", value); }
+        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+        public Color GetColor(string name) => properties.TryGetValue(name, out object c) ? (Color)c : Color.white;
         public Texture mainTexture { get => properties.TryGetValue("_MainTex", out object t) ? (Texture)t : null; set => SetTexture("_MainTex", value); }
         public void SetColor(string name, Color value) => properties[name] = value;
         public void SetTexture(string name, Texture value) => properties[name] = value;
