@@ -29,9 +29,9 @@ public class rocketAI : MonoBehaviour
     void Update()
     {
 
-        // Any frame inside range forces the aiming state. This overrides idle and also overrides
-        // firing before the switch below reads it.
-        if(Vector3.Distance(transform.position, PlayerS.pVector) < range)
+        // Any frame inside range forces the aiming state, except while firing, which goes back to
+        // aiming by itself after backToIdle.
+        if(r != rStates.firing && Vector3.Distance(transform.position, PlayerS.pVector) < range)
         {
             r = rStates.aiming;
         }
@@ -54,7 +54,7 @@ public class rocketAI : MonoBehaviour
             break;
 
             case(rStates.aiming):
-            transform.LookAt(new Vector3(0f, PlayerS.pVector.y, 0f));
+            transform.LookAt(PlayerS.pVector);
             animIndex = 1;
             
             // Wind-up: delay only grows while aiming, and stops growing once it reaches
@@ -101,5 +101,8 @@ public class rocketAI : MonoBehaviour
         }else{
         Instantiate(hRocket, rFirePoint.position, rFirePoint.rotation);
         }
+        delay = 0;
+        btiDelay = 0;
+        r = rStates.firing;
     }
 }

@@ -58,7 +58,7 @@ public class turret : MonoBehaviour
 
         if(isAiming)
         {
-            transform.LookAt(new Vector3(0f, PlayerS.pVector.y, 0f));
+            transform.LookAt(PlayerS.pVector);
 
             if(delay < rocketFireDelay)
             {

@@ -100,6 +100,7 @@ public static class PlayScene
         s.tex = new[] { new Texture(), new Texture(), new Texture() };
         s.projectile = new[] { Host.Prefab("impact0"), Host.Prefab("impact1"), Host.Prefab("impact2") };
         s.alertArea = Host.Prefab("alertArea");
+        s.alertArea.AddComponent<alertArea>();
 
         Floor();
         return p;

@@ -22,7 +22,7 @@ public static class World
     public static GameObject Child(string name, Component parent, bool active = true)
     {
         var child = new GameObject(name);
-        child.transform.SetParent(parent.transform);
+        child.transform.SetParent(parent.transform, false);
         child.SetActive(active);
         return child;
     }
