@@ -69,5 +69,6 @@ public class Collectible : MonoBehaviour
         // Instantiate that follows.
         Destroy(this.gameObject);
         Instantiate(Particle, collectibleModel.position, collectibleModel.rotation);
+        CollectableGoal.Add();
     }
 }

@@ -23,6 +23,8 @@ public class G2Controller : MonoBehaviour {
     // Use this for initialization
     void Start () {
         fistAnims = fistModel.GetComponent<Animator>();
+        stripAnim = UIStrip.GetComponent<Animator>();
+        audio = GetComponent<AudioSource>();
         startUp();
     }
     // Update is called once per frame
@@ -60,6 +62,7 @@ public class G2Controller : MonoBehaviour {
     /// </summary>
     void startUp()
     {
+        isDead = false;
         HP = maxHP;
         random = Random.Range(0,adviceStrips.Length);
         stripText.text = adviceStrips[random];

@@ -8,7 +8,7 @@ public class aTrigger_maj : MonoBehaviour
 {
     public void majNext()
     {
-        gc_maj.instance.scorePoint();
+        gc_maj.instance.scorePointMaj();
     }
 
 }

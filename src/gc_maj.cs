@@ -25,9 +25,10 @@ public class gc_maj : MonoBehaviour
 
     public bool isPlaying;
 
-    public static gc_pen instance;
+    public static gc_maj instance;
     private void Awake()
     {
+        instance = this;
         mg = this.gameObject;
         
     }
