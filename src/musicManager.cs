@@ -91,16 +91,19 @@ public class musicManager : MonoBehaviour
     public void startFout()
     {
         isFadingOut = true;
+        isFadingIn = false;
     }
 
     public void startFin()
     {
         isFadingIn = true;
+        isFadingOut = false;
     }
 
     public void startSwap(AudioClip nC)
     {
         isSwapping = true;
+        isFadingIn = false;
         newClip = nC; 
     }
 
