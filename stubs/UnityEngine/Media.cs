@@ -86,8 +86,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
-        public bool loop;
+        public float volume = 1f;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Host.Sounds.Add(clip); }
         public void Stop() => isPlaying = false;

@@ -126,7 +126,6 @@ namespace UnityEngine
                 if (awoken && go != null && go.activeInHierarchy) Host.Call(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => isEnabled && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour

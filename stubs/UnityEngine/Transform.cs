@@ -20,7 +20,6 @@ namespace UnityEngine
         public Transform root => parentT is null ? this : parentT.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 position
@@ -37,7 +36,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT is null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
 
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
 
