@@ -94,7 +94,7 @@ namespace StandIn
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.unscaledTime += step;
-            List<Component> scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => c is MonoBehaviour).ToList();
+            List<Component> scripts = Live<MonoBehaviour>().ToList<Component>();
             foreach (Component c in scripts)
                 if (Runs(c) && !c.started) { c.started = true; Call(c, "Start"); }
             if (Time.timeScale > 0f)
