@@ -40,8 +40,8 @@ public class gameEnd : MonoBehaviour
     {
         if (taltevioMode == true)
         {
-            // In taltevioMode the clock rate changes at game end and is set again on retry.
-            ow_clock.instance.setTimeRate(clock.t.o0);
+            // In taltevioMode the clock stops at game end and is set going again on retry.
+            ow_clock.instance.setTimeRate(ow_clock.instance.timeScale = clock.t.o0);
         }
 
         switch (mode)

@@ -94,6 +94,7 @@ public class igeh : MonoBehaviour
 
     public void stopTimerSideActivity()
     {
+        inGameEvent = false;
         transition.instance.sTransitionEndSideActivity();
     }
 

@@ -86,12 +86,11 @@ public class menuButtons : MonoBehaviour
     }
     public void EraseSlot()
     {
-        // Stays set after confirming, so later slot clicks keep asking to erase.
         action = true;
     }
     /// <summary>
     /// Codes: 1 erases sInt, 2 goes to the menu scene, any other value quits. Either answer closes
-    /// the dialog and unlocks input.
+    /// the dialog, unlocks input and ends the erase mode.
     /// </summary>
     public void ConfirmDialogue(bool confirm)
     {
@@ -114,6 +113,7 @@ public class menuButtons : MonoBehaviour
         }
         confirmObj.SetActive(false);
         clickable = true;
+        action = false;
     }
     /// <summary>
     /// Code 0 marks the dialog as a quit confirmation.

@@ -92,6 +92,11 @@ public class metaCont: MonoBehaviour
     void Start()
     {
         pauseUI.SetActive(false);
+        // sceneDeclare may have hidden the ammo info before Awake looked it up by name.
+        if (infoAmmo == null && sceneDeclare.instance != null)
+        {
+            infoAmmo = sceneDeclare.instance.tiInfoAmmo;
+        }
     }
 
     void Update()
@@ -308,8 +313,7 @@ public class metaCont: MonoBehaviour
         {
             ttiA += Time.deltaTime;
         }
-        // Both axes must be nonzero to reset the count, so movement on a single axis does not.
-        if(x != 0f && y != 0f || Input.GetButtonDown("LMB") || Input.GetButtonDown("RMB") ||
+        if(x != 0f || y != 0f || Input.GetButtonDown("LMB") || Input.GetButtonDown("RMB") ||
             Input.GetButtonDown("SPC") || Input.GetButtonDown("ESC"))
         {
             ttiA = 0f;

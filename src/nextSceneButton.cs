@@ -23,6 +23,7 @@ public class nextSceneButton : MonoBehaviour
     public GameObject yesBtn;
 
     private preventingChangeButton pcg1, pcg2;
+    private bool confirming;
     // Start is called before the first frame update
     void Start()
     {
@@ -37,22 +38,31 @@ public class nextSceneButton : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetButton fires every frame while held, so click can run repeatedly until the buttons
-        // are hidden.
-        if (Input.GetButton("1") && buttonType == btn.nxDay)
+        // While the confirmation panel is open, or was at the end of the last frame, its own keys
+        // act instead.
+        if (confirming)
+        {
+            return;
+        }
+        if (Input.GetButtonDown("1") && buttonType == btn.nxDay)
         {
             click();
         }
 
-        if (Input.GetButton("2") && buttonType == btn.retryDay)
+        if (Input.GetButtonDown("2") && buttonType == btn.retryDay)
         {
             click();
         }
 
-        if (Input.GetButton("3") && buttonType == btn.retryWeek)
+        if (Input.GetButtonDown("3") && buttonType == btn.retryWeek)
         {
             click();
         }
+    }
+
+    void LateUpdate()
+    {
+        confirming = preventHolder.activeSelf;
     }
 
     public void click()

@@ -78,11 +78,11 @@ public class options_ti : MonoBehaviour
         // windowMode.
         if(index == 0)
         {
-            Screen.fullScreen = true;
+            Screen.fullScreen = isfullScreen = true;
         }
         else if(index == 1)
         {
-            Screen.fullScreen = false;
+            Screen.fullScreen = isfullScreen = false;
         }
 
     }

@@ -33,8 +33,9 @@ public class sideActivityScore : MonoBehaviour
         {
             if(endsOnMaxScore == true)
             {
-                // This fires on every frame while the score is at the cap.
+                // Ends the activity once.
                 transition.instance.sTransitionEndSideActivity();
+                endsOnMaxScore = false;
             }
             currScore = maxScore;
             score.text = currScore.ToString();

@@ -66,12 +66,13 @@ public class transition : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the type and fades music but fires no Animator trigger.
+    /// Sets the type, fades music and plays the cover.
     /// </summary>
     public void sTransitionEndSideActivity()
     {
         transType = 6;
         musicManager.instance.startFout();
+        anim.SetTrigger("a");
     }
 
     /// <summary>

@@ -190,7 +190,8 @@ public class CashActivityTests
         score.addScore();
         Host.Frame();
         Assert.Equal(("3", 6), (score.score.text, transition.instance.transType));
-        transition.instance.finishTrans();
+        MenuScene.EndTransition();
+        MenuScene.EndTransition();
         Assert.Equal(150f, vars.cash);
         Assert.True(sideActivityEnd.instance.segmentEnded);
 
@@ -247,8 +248,9 @@ public class CashActivityTests
         Assert.Equal(42, EventTracker.currentEvent);
 
         timer.startSideTimer(1);
-        World.Frames(60);
-        Assert.Equal(6, transition.instance.transType);
+        World.Frames(120);
+        Assert.Equal((6, 0), (transition.instance.transType, timer.time));
+        Assert.True(transition.instance.anim.GetBool("a"));
     }
 
     [Fact]

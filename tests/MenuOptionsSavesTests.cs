@@ -41,6 +41,9 @@ public class MenuOptionsSavesTests
         Assert.Equal(2, QualitySettings.GetQualityLevel());
         Assert.False(Screen.fullScreen);
         Assert.Equal((1600, 900), (Screen.width, Screen.height));
+        o.setWindowMode(0);
+        o.SetResolution(0);
+        Assert.True(Screen.fullScreen);
         Assert.Equal(8, QualitySettings.antiAliasing);
 
         menu.mode = 2;
@@ -243,7 +246,6 @@ public class MenuOptionsSavesTests
         mb.ConfirmDialogue(true);
         Assert.False(PlayerPrefs.HasKey("slot2_scene"));
         Assert.False(mb.confirmObj.activeSelf);
-        menuButtons.action = false;
 
         mb.toMainMenu();
         mb.ConfirmDialogue(false);
@@ -258,6 +260,9 @@ public class MenuOptionsSavesTests
         Host.Frame();
         Assert.Equal("menu", SceneManager.GetActiveScene().name);
         Assert.Null(GameObject.Find("menu"));
+        SlotMenu().SetSlot(1);
+        Host.Frame();
+        Assert.Equal("e1p", SceneManager.GetActiveScene().name);
         Assert.Empty(Host.Exceptions);
     }
 

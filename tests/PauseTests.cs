@@ -57,17 +57,24 @@ public class PauseTests
     }
 
     [Fact]
-    public void TimeStopsAfterIdlingButNotWhileWalking()
+    public void TimeStopsAfterIdlingButNotWhileWalkingAndAClockScenePauses()
     {
         metaCont meta = PlayWithPause(sceneDeclare.s.story);
         meta.timetoIdle = 0.5f;
+        World.Frames(15);
         Host.SetAxis("Vertical", 1f);
         World.Frames(40);
-        Assert.Equal(1f, Time.timeScale);
         Host.SetAxis("Vertical", 0f);
-        World.Frames(30);
+        World.Frames(15);
+        Assert.Equal(1f, Time.timeScale);
+        World.Frames(15);
         Assert.Equal(0f, Time.timeScale);
         Assert.False(metaCont.isPaused);
+        Host.Tap("ESC");
+        Assert.True(metaCont.isPaused && !meta.infoAmmo.activeSelf);
+        Host.Tap("ESC");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Empty(Host.Exceptions);
     }
 
     [Fact]

@@ -201,6 +201,11 @@ public class TransitionTests
         World.Scene("h2end", () =>
         {
             MenuScene.Basics();
+            // The panel's keys update first, the order in which they used to reach the buttons too.
+            confirm = new GameObject("confirm");
+            GameObject yes = World.Child("yes", confirm.transform);
+            yes.AddComponent<preventingChangeButton>();
+            confirm.SetActive(false);
             buttons = World.Add<nxDayCont>("buttons");
             foreach (var type in new[] { nextSceneButton.btn.nxDay, nextSceneButton.btn.retryDay, nextSceneButton.btn.retryWeek })
             {
@@ -210,10 +215,6 @@ public class TransitionTests
                 b.retryDayScene = "h2day01";
                 b.retryWeekScene = "h2s01";
             }
-            confirm = new GameObject("confirm");
-            GameObject yes = World.Child("yes", confirm.transform);
-            yes.AddComponent<preventingChangeButton>();
-            confirm.SetActive(false);
             foreach (Transform t in buttons.transform)
             {
                 t.GetComponent<nextSceneButton>().preventHolder = confirm;
@@ -237,7 +238,7 @@ public class TransitionTests
             buttons = World.Add<nxDayCont>("buttons");
             nextSceneButton b = World.Child("next", buttons).AddComponent<nextSceneButton>();
             b.nxtDayScene = "h2day02";
-            b.preventHolder = b.yesBtn = new GameObject("unused");
+            b.preventHolder = b.yesBtn = World.Child("unused", b, false);
             World.Child("retry", buttons);
         });
         Host.Frame();
@@ -302,14 +303,13 @@ public class TransitionTests
             end.taltevioMode = true;
             clock = World.Add<ow_clock>("clock");
             clock.simplified = true;
-            clock.timeScale = global::clock.t.o0;
+            clock.timeScale = global::clock.t.o1;
             clock.clockT = clock.gameObject.AddComponent<Text>();
             heli = World.Add<Rigidbody>("heli").gameObject.AddComponent<heliController>();
             World.Child("model", heli);
             heli.explosionParticle = Host.Prefab("explosion");
         });
         Host.Frame();
-        clock.setTimeRate(global::clock.t.o1);
         ow_clock.hours = 9;
         var player = World.Add<CapsuleCollider>("player");
         player.tag = "Player";
