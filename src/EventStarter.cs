@@ -89,15 +89,16 @@ public class EventStarter : MonoBehaviour
                 }
             }
         }
+        if(swapsCamera && inGameEvent)
+        {
+            // The camera field is replaced by the scene object named "CRigS" for in-game events,
+            // found before any step's Start can hide it.
+            camera = GameObject.Find("CRigS");
+        }
     }
 
     private void Start()
     {
-        if(swapsCamera && inGameEvent)
-        {
-            // The camera field is replaced by the scene object named "CRigS" for in-game events.
-            camera = GameObject.Find("CRigS");
-        }
         if (isFirst)
         {
             StartNextEvent();
@@ -178,8 +179,8 @@ public class EventStarter : MonoBehaviour
             else
             {
                 lookingCam.SetActive(false);
+                PlayerS.instance.Open();
             }
-            PlayerS.instance.Open();
         }
         if(swapsMusic)
         {

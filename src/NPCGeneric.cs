@@ -174,13 +174,17 @@ public class NPCGeneric : MonoBehaviour
     }
 
     /// <summary>
-    /// The index is increased before typing, so Type reads the new line.
+    /// The index is increased before typing, so Type reads the new line; past the last line
+    /// nothing is typed.
     /// </summary>
     void Advance()
     {
         dialogueInt++;
         this.dialogueText.text = "";
-        StartCoroutine(Type());
+        if (dialogueInt < endInt)
+        {
+            StartCoroutine(Type());
+        }
         audioClick.clip = click;
         audioClick.Play();
         dialogueAnimator.SetTrigger("Advance");

@@ -14,7 +14,10 @@ public class giveCashEvent : MonoBehaviour
     void Awake()
     {
         ow = GetComponent<DialogOW>();
-        cashObj = GameObject.Find("cashObj");
+        if (cashObj == null)
+        {
+            cashObj = GameObject.Find("cashObj");
+        }
     }
 
     void Update()
@@ -26,8 +29,8 @@ public class giveCashEvent : MonoBehaviour
 
             vars.addCash(cashToAdd);
             cashObj.SetActive(true);
-            // Destroying the dialogue object stops the payout repeating next frame.
-            Destroy(ow.gameObject);
+            // Turning this off stops the payout repeating next frame; the dialogue goes on.
+            enabled = false;
         }
     }
 }

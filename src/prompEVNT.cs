@@ -10,18 +10,22 @@ public class prompEVNT : MonoBehaviour
     EventStarter evs;
 
     public static bool isPromptEvent;
+    static GameObject foundCanvas, foundRetry;
 
     private void Awake()
     {
-        // Falls back to objects named "promptCanvas" and "retryPrompt" when not assigned.
+        // Falls back to objects named "promptCanvas" and "retryPrompt" when not assigned, or to
+        // the ones an earlier prompt step already hid.
         if(promptCanvas == null)
         {
-            promptCanvas = GameObject.Find("promptCanvas");
+            promptCanvas = GameObject.Find("promptCanvas") ?? foundCanvas;
         }
         if(retryPrompt == null)
         {
-            retryPrompt = GameObject.Find("retryPrompt");
+            retryPrompt = GameObject.Find("retryPrompt") ?? foundRetry;
         }
+        foundCanvas = promptCanvas;
+        foundRetry = retryPrompt;
         evs = GetComponent<EventStarter>();
         // Both start hidden, and only when both were found.
         if(promptCanvas != null && retryPrompt != null)

@@ -109,10 +109,7 @@ public class transition : MonoBehaviour
     }
     public void sTransIMG(Sprite nIMG, EventStarter nx)
     {
-        if (nx != null)
-        {
-            evsMain = nx;
-        }
+        evsMain = nx;
         newIMG = nIMG;
         transType = 2;
         anim.SetTrigger("a");
@@ -234,9 +231,12 @@ public class transition : MonoBehaviour
                 player.SetActive(true);
                 break;
             case 2:
-                // evsMain must be set. A null nx leaves the previous evsMain in place.
+                // A null nx only changes the picture.
                 artwork.changeImg(newIMG);
-                evsMain.StartNextEvent();
+                if (evsMain != null)
+                {
+                    evsMain.StartNextEvent();
+                }
                 break;
             case 3:
                 PlayerS.instance.SwapOutfit(outfitToChange);

@@ -87,21 +87,23 @@ public class DialogueTests
         GameObject cashObj = null;
         TalkScene(() =>
         {
-            cashObj = new GameObject("cashObj");
             d = EventScene.OverworldDialog("5", "Here.", "Take it.", "Bye.");
             d.GetComponent<EventStarter>().isFinal = true;
             d.gameObject.AddComponent<giveCashEvent>().cashToAdd = 250f;
             d.GetComponent<giveCashEvent>().cashIndex = 1;
+            d.GetComponent<giveCashEvent>().cashObj = cashObj = World.Child("cashObj", d, false);
         });
-        cashObj.SetActive(false);
         d.GetComponent<EventStarter>().StartNextEvent();
         Click();
         Assert.Equal(250f, vars.cash);
         Assert.True(cashObj.activeSelf);
         Assert.Contains(soundManager.instance.cashSting, Host.Sounds);
-        Host.Frame();
-        Assert.True(d == null);
+        Click();
+        Assert.Equal("Bye.", d.text.text);
+        Click();
+        Assert.False(d.isTalking || PlayerS.inEvent);
         Assert.Equal(250f, vars.cash);
+        Assert.Empty(Host.Exceptions);
     }
 
     static Dialog2D Story(string[] lines, System.Action<Dialog2D> more = null)
@@ -384,6 +386,7 @@ public class DialogueTests
         World.Frames(30);
         Host.Tap("LMB");
         Assert.True(npc.isTalking);
+        Assert.Empty(Host.Exceptions);
     }
 
     [Fact]

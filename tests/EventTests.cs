@@ -12,7 +12,7 @@ public class EventTests
         PlayerS p = null;
         EventStarter first = null, last = null;
         DialogOW talk = null;
-        GameObject shown = null, actor = null;
+        GameObject shown = null, actor = null, rig = null;
         Transform warp = null;
         var ding = new AudioClip();
         World.Scene("h1ow", () =>
@@ -39,14 +39,19 @@ public class EventTests
             last.eventType = EventStarter.eventTypes.anim;
             last.isFinal = last.inGameEvent = true;
             last.eventOrder = new string[3];
-            last.cam = World.Add<Camera>("eventCam");
+            last.cam = first.cam = World.Add<Camera>("eventCam");
+            last.al = first.al = last.cam.gameObject.AddComponent<AudioListener>();
+            last.swapsCamera = first.swapsCamera = true;
+            last.lookingCam = new GameObject("lookCam");
+            rig = new GameObject("CRigS");
+            warp.rotation = Quaternion.Euler(0f, 90f, 0f);
             World.Add<AnimEventEnd>("animEnd").inGame = true;
         });
         Host.Frame();
         Assert.Equal((1, 0, 2), (EventTracker.currentEvent, EventTracker.previousEvent, EventTracker.nextEvent));
         Assert.Equal("2", first.eventOrder[2]);
         Assert.Contains(ding, Host.Sounds);
-        Assert.True(shown.activeSelf && first.anim.GetBool("a") && PlayerS.inEvent);
+        Assert.True(shown.activeSelf && first.anim.GetBool("a") && PlayerS.inEvent && !rig.activeSelf);
 
         World.Frames(30);
         Assert.Equal(2, EventTracker.currentEvent);
@@ -59,12 +64,13 @@ public class EventTests
         Host.Tap("LMB");
         Assert.Equal(3, EventTracker.currentEvent);
         Assert.Equal(warp.position, p.transform.position);
+        Assert.Equal(90f, p.pModel.eulerAngles.y, 1);
         Assert.True(GameObject.Find("cutscene").GetComponent<Animator>().GetBool("ev"));
         Assert.False(actor.activeSelf);
 
         GameObject.Find("animEnd").GetComponent<AnimEventEnd>().endAnim();
-        Assert.False(PlayerS.inEvent);
-        Assert.False(last.cam.enabled);
+        Assert.False(PlayerS.inEvent || p.GetComponent<Rigidbody>().isKinematic);
+        Assert.True(rig.activeSelf && !last.cam.enabled);
         Assert.Empty(Host.Exceptions);
     }
 
@@ -162,7 +168,9 @@ public class EventTests
             ask.eventType = EventStarter.eventTypes.prompt;
             ask.isFinal = false;
             ask.gameObject.AddComponent<prompEVNT>();
-            World.Step("2");
+            EventStarter retry = World.Step("2");
+            retry.eventType = EventStarter.eventTypes.prompt;
+            retry.gameObject.AddComponent<prompEVNT>().isRetry = true;
             right = World.Step("8");
             wrong = World.Step("9");
             holder = World.Add<Animator>("answers").transform;
@@ -183,7 +191,7 @@ public class EventTests
         Assert.False(canvas.activeSelf);
         ask.StartNextEvent();
         Assert.True(prompEVNT.isPromptEvent && metaCont.META.cannotPause && Cursor.visible);
-        Assert.True(canvas.activeSelf);
+        Assert.True(canvas.activeSelf && GameObject.Find("retryPrompt"));
         Assert.Equal(2, EventTracker.currentEvent);
 
         majCheck.correctAns = 0;

@@ -147,13 +147,16 @@ public class MiniGameTests
             EventScene.Tracker();
             World.Step("5");
         });
-        transition.instance.evsMain = GameObject.Find("5").GetComponent<EventStarter>();
         Assert.Same(quiz.questionTags[quiz.questionIndex], artwork.ui.sprite);
+        transition.instance.sTransIMG(new Sprite(), GameObject.Find("5").GetComponent<EventStarter>());
+        MenuScene.EndTransition();
+        EventTracker.currentEvent = 0;
         quiz.answerQuestion(quiz.rightA);
         Assert.Equal(1f, cont.currScore);
         Assert.Contains(quiz.aud, Host.Sounds);
-        transition.instance.finishTrans();
+        MenuScene.EndTransition();
         Assert.Same(quiz.questionTags[quiz.questionIndex], artwork.ui.sprite);
+        Assert.Equal(0, EventTracker.currentEvent);
         Assert.Equal(quiz.rightAnswers[quiz.questionIndex], quiz.rightA);
         quiz.answerQuestion(quiz.rightA + 1);
         Assert.Equal(0f, cont.currTime);
