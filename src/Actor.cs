@@ -32,10 +32,9 @@ public class Actor : MonoBehaviour
         rig = GetComponent<Rigidbody>();
         // The Animator is expected on the first child.
         anim = transform.GetChild(0).GetComponent<Animator>();
-        if(at == ActorType.dynamic_ai)
+        if(at == ActorType.dynamic_ai || at == ActorType.game)
         {
-            // The NavMeshAgent is fetched only for dynamic_ai, yet the game type also calls
-            // SetDestination.
+            // Both pathfinding types call SetDestination.
             nm = GetComponent<NavMeshAgent>();
         }
         currPos = transform.position;

@@ -74,9 +74,9 @@ public class CH2Controller : MonoBehaviour {
 		}
 
 		// Talk and pick-up only run inside a talk area; one click can trigger Interact, Pickup and
-		// the denial sound in the same frame.
+		// the denial sound in the same frame. A talk already going on is stepped by the NPC.
 		if (talkArea == true) {
-			if (Input.GetButtonDown ("LMB")){
+			if (Input.GetButtonDown ("LMB") && talking == false){
 				Interact ();
 			}
 

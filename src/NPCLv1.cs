@@ -27,7 +27,6 @@ public class NPCLv1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // index must stay inside dLog; Advance does not clamp it at the last line.
         txt.text = dLog[index];
         uiAnim.SetBool("active", isTalking);
 
@@ -60,8 +59,7 @@ public class NPCLv1 : MonoBehaviour
             End();
         }
 
-        // After walking away the box stays open 0.5 s (r) before closing. r is never reset, so
-        // later endings close at once.
+        // After walking away the box stays open 0.5 s (r) before closing.
         if(isTalking == false && isEnding == true)
         {
             if(r < 0.5f)
@@ -77,7 +75,11 @@ public class NPCLv1 : MonoBehaviour
 
     void Advance()
     {
-        index++;
+        // The last line stays up.
+        if (index < dLog.Length - 1)
+        {
+            index++;
+        }
         uiAnim.SetTrigger("a");
     }
     void StartTXT()
@@ -92,6 +94,7 @@ public class NPCLv1 : MonoBehaviour
     {
         isTalking = false;
         isEnding = true;
+        r = 0f;
     }
     void EndB()
     {

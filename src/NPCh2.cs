@@ -31,9 +31,9 @@ public class NPCh2 : MonoBehaviour {
 		aSource = GetComponent <AudioSource> ();
 		uiAnimator = UI.GetComponent <Animator> ();
 
-		// Ends one past the last line; e.g. 3 lines give endInt 4, so the conversation closes when
-		// the index reaches 4.
-		endInt = dialogueText.Length + 1;
+		// Ends just past the last line; e.g. 3 lines give endInt 3, so the click after the last line
+		// closes the conversation.
+		endInt = dialogueText.Length;
 	}
 	
 	// Update is called once per frame

@@ -218,6 +218,7 @@ public class DialogueTests
         Actor actor = null;
         Transform cam = null;
         Transform[] shots = null, spots = null;
+        Transform walk = null;
         GameObject emote = null;
         Animator forced = null;
         TalkScene(() =>
@@ -245,6 +246,12 @@ public class DialogueTests
             ds.actor1a = new[] { 0, 4, 7 };
             ds.actor1p = spots = new[] { World.Point(0f, 0f, 9f), World.Point(1f, 0f, 9f), World.Point(2f, 0f, 9f) };
             ds.actor1h = new Transform[3];
+            Actor walker = ds.actors[1] = World.Add<UnityEngine.AI.NavMeshAgent>("walker").gameObject.AddComponent<Actor>();
+            walker.at = Actor.ActorType.game;
+            World.Child("model", walker).AddComponent<Animator>();
+            ds.actor2a = new int[3];
+            ds.actor2p = new[] { walk = World.Point(1f), walk, walk };
+            ds.actor2h = new Transform[3];
             EventStarter step = go.AddComponent<EventStarter>();
             step.eventType = EventStarter.eventTypes.dialog;
             step.eventOrder = new string[3];
@@ -272,6 +279,7 @@ public class DialogueTests
         Assert.Equal(spots[2].position, actor.transform.position);
         Assert.True(emote.activeSelf);
         World.Frames(30);
+        Assert.Equal(walk.position, ds.actors[1].transform.position);
         Click();
         Click();
         Assert.Equal(2, ds.index);
@@ -414,7 +422,6 @@ public class DialogueTests
         Assert.Equal("Hey.", npc.textUI.text);
         Click();
         Click();
-        Click();
         Assert.False(npc.isTalking);
         Host.Frame();
         Assert.False(npc.UI.GetComponent<Animator>().GetBool("UIShow") || CH2Controller.talking);
@@ -451,12 +458,19 @@ public class DialogueTests
         Assert.True(npc.isTalking);
         Host.Frame();
         Assert.Equal("Hello.", npc.txt.text);
-        p.transform.position = new Vector3(20f, 0f, 0f);
-        World.Frames(10);
-        Assert.False(npc.isTalking);
-        Assert.True(npc.dialogUI.gameObject.activeSelf);
-        World.Frames(30);
-        Assert.False(npc.dialogUI.gameObject.activeSelf);
+        for (int walk = 0; walk < 2; walk++)
+        {
+            p.transform.position = new Vector3(20f, 0f, 0f);
+            World.Frames(10);
+            Assert.False(npc.isTalking);
+            Assert.True(npc.dialogUI.gameObject.activeSelf);
+            World.Frames(30);
+            Assert.False(npc.dialogUI.gameObject.activeSelf);
+            p.transform.position = Vector3.zero;
+            for (int click = 0; click < 4; click++) Host.Tap("LMB");
+            Host.Frame();
+            Assert.Equal("Bye.", npc.txt.text);
+        }
         Assert.Empty(Host.Exceptions);
     }
 

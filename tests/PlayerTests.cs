@@ -287,7 +287,8 @@ public class PlayerTests
         npc.GetComponent<SphereCollider>().radius = 5f;
         npc.UI = World.Add<Animator>("panel").transform;
         npc.textUI = World.Add<Text>("line");
-        npc.dialogueText = new[] { "Hello." };
+        npc.dialogueText = new[] { "Hello.", "Bye." };
+        npc.timeDelay = 0.1f;
         Host.Frame();
         Host.Tap("LMB");
         Assert.False(npc.isTalking);
@@ -295,6 +296,12 @@ public class PlayerTests
         Host.Tap("LMB");
         Assert.True(npc.isTalking);
         Assert.True(ch.selectUI.GetComponent<Animator>().GetBool("Confirm"));
+        World.Frames(10);
+        Host.Tap("LMB");
+        Assert.Equal("Bye.", npc.textUI.text);
+        World.Frames(10);
+        Host.Tap("LMB");
+        Assert.False(npc.isTalking);
         Host.Send(npc.gameObject, "OnTriggerExit", player);
         Object.Destroy(npc.gameObject);
         Host.Frame();
