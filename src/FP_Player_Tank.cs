@@ -19,11 +19,8 @@ public class FP_Player_Tank : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Only this line sets isAirborne, and it does so on any vertical motion.
-        if (RB.velocity.y != 0)
-        {
-            isAirborne = true;
-        }
+        // Any vertical motion counts as airborne.
+        isAirborne = RB.velocity.y != 0;
     }
     void FixedUpdate()
     {

@@ -87,7 +87,6 @@ public class Full3DControllerV1 : MonoBehaviour {
 		// 1.
 		if (movement.magnitude > 1f)
 			movement.Normalize ();
-		movement = transform.TransformDirection (movement);
 
 		Vector3 forward = Vector3.RotateTowards (transform.forward, movement, TurnSpeed * Time.deltaTime, 0f);
 		bRot = Quaternion.LookRotation (forward);

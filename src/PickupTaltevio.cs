@@ -36,8 +36,7 @@ public class PickupTaltevio : MonoBehaviour
             {
                 this.transform.parent = null;
                 Throw();
-                // After a throw, throwSpeed stays at 12 and is never reset, so the object keeps
-                // moving.
+                // After a throw the object slides at 12 until it hits something.
                 throwSpeed = 12;
                 sc.enabled = true;
                 pickupped = false;
@@ -47,9 +46,8 @@ public class PickupTaltevio : MonoBehaviour
 
     private void FixedUpdate()
     {
-        // Translate works in local space by default, so the world forward vector is applied again
-        // relative to the object's rotation.
-        this.transform.Translate(transform.forward * throwSpeed * Time.deltaTime);
+        // The facing is a world direction, so it is applied in world space.
+        this.transform.Translate(transform.forward * throwSpeed * Time.deltaTime, Space.World);
     }
 
     private void Throw()

@@ -37,9 +37,7 @@ public class PlayerJ : MonoBehaviour
     {
         isGrounded = Physics.CheckSphere(transform.position, sRadius, ground);
 
-        // mBack is never cleared, so once backward input occurs the Back parameter stays true.
-        if (v < 0)
-            mBack = true;
+        mBack = v < 0;
 
         // Parenthesised as h != 0 || (v != 0 && isGrounded), so horizontal input triggers Move
         // while airborne.

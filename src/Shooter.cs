@@ -25,6 +25,7 @@ public class Shooter : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		CC = GetComponent <CharacterController> ();
+		OverallSpeed = Speed;
 	}
 	
 	// Update is called once per frame
@@ -39,11 +40,13 @@ public class Shooter : MonoBehaviour {
 		h = Input.GetAxisRaw ("Horizontal");
 		v = Input.GetAxisRaw ("Vertical");
 
-		// Holding fire spawns one ShootObj every physics step, then sets Speed to nullSpeed, which
-		// defaults to zero.
+		// Holding fire spawns one ShootObj every physics step and sets Speed to nullSpeed, which
+		// defaults to zero; releasing it puts the starting speed back.
 		if (Input.GetButton ("LMB")) {
 			Shoot ();
 			Speed = nullSpeed;
+		} else {
+			Speed = OverallSpeed;
 		}
 		// CharacterController.Move takes a displacement, so each fixed step moves Speed units per
 		// full axis with no deltaTime scaling.

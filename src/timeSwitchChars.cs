@@ -28,8 +28,8 @@ public class timeSwitchChars : MonoBehaviour
         updateIndex();
         if (!rend.isVisible)
         {
-            // The move happens only when both position and rotation differ from the target.
-            if (ACTOR.position != loc[timeIndex].position && ACTOR.rotation != loc[timeIndex].rotation)
+            // The move happens when the position or the rotation differs from the target.
+            if (ACTOR.position != loc[timeIndex].position || ACTOR.rotation != loc[timeIndex].rotation)
             {
                 ACTOR.position = loc[timeIndex].position;
                 ACTOR.rotation = loc[timeIndex].rotation;
@@ -37,7 +37,7 @@ public class timeSwitchChars : MonoBehaviour
         }
         else
         {
-            if (ACTOR.position != loc[prevIndex].position && ACTOR.rotation != loc[prevIndex].rotation)
+            if (ACTOR.position != loc[prevIndex].position || ACTOR.rotation != loc[prevIndex].rotation)
             {
                 ACTOR.position = loc[prevIndex].position;
                 ACTOR.rotation = loc[prevIndex].rotation;

@@ -116,11 +116,7 @@ public class OverworldTests
             World.Child("look", chars).AddComponent<Renderer>().isVisible = false;
             chars.ACTOR = new GameObject("walker").transform;
             chars.loc = new Transform[5];
-            for (int i = 0; i < 5; i++)
-            {
-                chars.loc[i] = World.Point(i * 10f);
-                chars.loc[i].rotation = Quaternion.Euler(0f, i * 30f, 0f);
-            }
+            for (int i = 0; i < 5; i++) chars.loc[i] = World.Point(i * 10f);
             zone = World.Add<triggerEVS>("zone");
             zone.evs = new[] { World.Step("10"), World.Step("11"), World.Step("12"), World.Step("13") };
             player = World.Add<CapsuleCollider>("player").gameObject;

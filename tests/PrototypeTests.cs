@@ -85,6 +85,7 @@ public class PrototypeTests
             full = Body<Full3DControllerV1>("full");
             full.playerModel = full.transform.GetChild(0);
             full.camera = World.Point(0f);
+            full.camera.rotation = Quaternion.Euler(0f, 90f, 0f);
             full.Speed = 0.1f;
             full.JumpForce = 5f;
             full.TurnSpeed = 1f;
@@ -106,7 +107,9 @@ public class PrototypeTests
         Assert.True(p2.transform.eulerAngles.y > 0f && p2.isMoving);
         Assert.Equal(90f, ch1.transform.eulerAngles.y, 2);
         Assert.True(hs.transform.position.z > 0.5f && hs.transform.position.x > 0.5f);
-        Assert.True(full.transform.position.z > 0.5f && Model(full).GetBool("Movement"));
+        Vector3 walked = full.transform.position - new Vector3(0f, 0.1f, 0f);
+        Assert.True(Vector3.Angle(walked, new Vector3(1f, 0f, -1f)) < 1f && walked.magnitude > 0.5f && Model(full).GetBool("Movement"));
+        Assert.InRange(full.transform.eulerAngles.y, 5f, 135f);
         foreach (Rigidbody rb in new[] { p1.GetComponent<Rigidbody>(), p2.GetComponent<Rigidbody>(), ch1.GetComponent<Rigidbody>() })
             rb.velocity = Vector3.zero;
         Host.Tap("RMB");
@@ -162,7 +165,6 @@ public class PrototypeTests
         Host.Tap("LMB");
         Assert.Equal(2, Model(ch5).GetInteger("Combo"));
         Assert.Equal(0f, shooter.Speed);
-        shooter.Speed = 0.1f;
         Host.SetAxis("Horizontal", 1f);
         Host.Frame();
         Host.Tap("RMB");
@@ -252,6 +254,13 @@ public class PrototypeTests
         Host.Frame();
         Assert.Equal(0f, side.GetComponent<AudioSource>().volume);
         Assert.True(Model(walker).GetBool("Back"));
+        tank.GetComponent<Rigidbody>().velocity = Vector3.up;
+        World.Frames(2);
+        Assert.True(Model(tank).GetBool("InAir"));
+        tank.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Host.SetAxis("Vertical", 1f);
+        World.Frames(2);
+        Assert.False(Model(tank).GetBool("InAir") || Model(walker).GetBool("Back"));
         Host.Tap("G");
         Assert.False(fp.enabled);
         Assert.Empty(Host.Exceptions);

@@ -221,7 +221,8 @@ public class WorldObjectTests
         Assert.Null(box.transform.parent);
         Vector3 thrown = box.transform.position;
         World.Frames(5);
-        Assert.True(Vector3.Distance(thrown, box.transform.position) > 0.5f);
+        Assert.True(box.transform.position.x - thrown.x > 0.5f);
+        Assert.Equal(thrown.z, box.transform.position.z, 3);
         Host.Send(box.gameObject, "OnCollisionEnter", Host.CollisionWith(World.Add<BoxCollider>("wall")));
         Vector3 stopped = box.transform.position;
         World.Frames(5);
