@@ -29,9 +29,10 @@ public class G2Controller : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
-        // Only this line sets isDead, and only once HP reaches zero or below.
-        if(HP <= 0){
+        // Only this line sets isDead, once HP reaches zero or below; the knockout sound plays once.
+        if(HP <= 0 && isDead == false){
             isDead = true;
+            PlayClipA();
         }
         stripAnim.SetBool("Enable",isDead);
         if (Input.GetButton("LMB") && isDead == false){
@@ -45,9 +46,9 @@ public class G2Controller : MonoBehaviour {
             HP = HP + Time.deltaTime*timeMultiplier;        
         }
         if(isDead == true){
-            PlayClipA();
             UIStrip.gameObject.SetActive(true);
-            if(Input.GetButton("LMB")){
+            // A new click restarts; the held button that knocked out does not.
+            if(Input.GetButtonDown("LMB")){
                 startUp();
             }
         }

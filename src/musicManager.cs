@@ -96,6 +96,11 @@ public class musicManager : MonoBehaviour
 
     public void startFin()
     {
+        // A running swap fades in at its own end.
+        if (isSwapping)
+        {
+            return;
+        }
         isFadingIn = true;
         isFadingOut = false;
     }

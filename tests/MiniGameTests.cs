@@ -280,15 +280,13 @@ public class MiniGameTests
 
         Assert.Equal("Breathe.", fist.stripText.text);
         Host.Press("LMB");
-        World.Frames(4);
+        World.Frames(6);
         Host.Release("LMB");
         Host.Frame();
         Assert.True(fist.UIStrip.gameObject.activeSelf && fist.UIStrip.GetComponent<Animator>().GetBool("Enable"));
-        Assert.Contains(fist.UISounds[0], Host.Sounds);
+        Assert.Single(Host.Sounds, fist.UISounds[0]);
         Assert.True(fist.fistModel.GetComponent<Animator>().GetBool("Attack"));
-        Host.Press("LMB");
-        Host.Frame();
-        Host.Release("LMB");
+        Host.Tap("LMB");
         Host.Frame();
         Assert.False(fist.UIStrip.GetComponent<Animator>().GetBool("Enable"));
         Assert.Equal("200", test.plTxt.text);

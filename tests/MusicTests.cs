@@ -53,6 +53,8 @@ public class MusicTests
         aud = m.GetComponent<AudioSource>();
         World.Frames(5);
         m.startSwap(Tracks[1]);
+        World.Frames(2);
+        m.startFin();
         World.Frames(60);
         Assert.Same(Tracks[1], aud.clip);
         Assert.Equal(1f, aud.volume);
