@@ -61,8 +61,8 @@ public class BasicPlayerFull : MonoBehaviour {
 		}
 
 
-		// Falling receives isGrounded, so the animator sees true while grounded.
-		PlayerModelAnimations.SetBool ("Falling", isGrounded);
+		// Falling is true while airborne.
+		PlayerModelAnimations.SetBool ("Falling", !isGrounded);
 		PlayerModelAnimations.SetBool("Move", h != 0 && RB.velocity.y == 0 || v != 0 && RB.velocity.y == 0);
 
 	}
@@ -93,7 +93,7 @@ public class BasicPlayerFull : MonoBehaviour {
 		if(h != 0 || v != 0){
 			// The model turns toward horizontal velocity rather than input.
 			Quaternion position = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
-			PlayerModel.localRotation = Quaternion.Slerp(transform.localRotation, position, TurnSpeed * Time.deltaTime);
+			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, position, TurnSpeed * Time.deltaTime);
 		}
 
 	}

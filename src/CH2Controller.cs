@@ -69,12 +69,13 @@ public class CH2Controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (actionArea == true && Input.GetButtonDown ("LMB")) {
+		// Attacks wait TimeBetweenAttack after the last one.
+		if (actionArea == true && Input.GetButtonDown ("LMB") && tba <= 0) {
 			Attack ();
 		}
 
-		// Talk and pick-up only run inside a talk area; one click can trigger Interact, Pickup and
-		// the denial sound in the same frame. A talk already going on is stepped by the NPC.
+		// Talk and pick-up only run inside a talk area; one click can trigger Interact and Pickup in
+		// the same frame. A talk already going on is stepped by the NPC.
 		if (talkArea == true) {
 			if (Input.GetButtonDown ("LMB") && talking == false){
 				Interact ();
@@ -84,9 +85,8 @@ public class CH2Controller : MonoBehaviour {
 				Pickup ();
 			}
 
-			// True whenever any of the three flags is false, so inside a talk area it holds unless
-			// action and pick-up are both set too.
-			if (actionArea == false || talkArea == false || pickupArea == false) {
+			// The denial sound answers a pick-up that this player can't do.
+			if (pickupArea == true && canPickup == false) {
 				if (Input.GetButtonDown ("LMB")) {
 					PlayDenialSound ();
 				}

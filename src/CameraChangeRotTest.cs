@@ -16,9 +16,9 @@ public class CameraChangeRotTest : MonoBehaviour {
     {
         updateRot();
         transform.LookAt(lookAt);
-        if (Input.GetButtonDown("LMB"))
+        if (Input.GetButtonDown("LMB") && beat < rotPoints.Length - 1)
         {
-            // beat indexes rotPoints, so a click past the last point goes out of range.
+            // beat indexes rotPoints, so it stops at the last point.
             beat++;
         }
     }

@@ -63,11 +63,9 @@ public class HackNSlashController : MonoBehaviour
         h = Input.GetAxis("Horizontal");
         v = Input.GetAxis("Vertical");
 
-        // Horizontal input is scaled along forward and vertical input along right.
-        movement = transform.forward * h * Speed + transform.right * v * Speed;
-        // Normalizing makes the force length 1 whatever Speed is, so Speed has no effect here, and
-        // zero input stays zero.
-        movement = movement.normalized;
+        movement = transform.forward * v * Speed + transform.right * h * Speed;
+        // Capped at Speed so diagonals aren't faster; zero input stays zero.
+        movement = Vector3.ClampMagnitude(movement, Speed);
         rb.AddForce(movement, ForceMode.Acceleration);
 
         if ( h != 0 || v != 0)
@@ -75,7 +73,7 @@ public class HackNSlashController : MonoBehaviour
             // Faces the flattened velocity, so the model turns toward where the body is actually
             // moving rather than toward the input.
             Quaternion quatA = Quaternion.LookRotation(new Vector3(rb.velocity.x, 0, rb.velocity.z));
-            playerModel.localRotation = Quaternion.Slerp(transform.localRotation, quatA, TurnSpeed * Time.deltaTime);
+            playerModel.localRotation = Quaternion.Slerp(playerModel.localRotation, quatA, TurnSpeed * Time.deltaTime);
         }
     }
 

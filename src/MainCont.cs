@@ -22,6 +22,6 @@ public class MainCont : MonoBehaviour {
     void FixedUpdate(){
         v = Input.GetAxis("Vertical");
         // No deltaTime here, so MaxSpeed is distance per physics step rather than per second.
-        transform.Translate(transform.up*v*speed);
+        transform.Translate(Vector3.up*v*speed);
     }
 }

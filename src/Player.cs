@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// playerModel is never assigned and Speed is never set from groundedSpeed or inAirSpeed.
+/// Rigidbody player that moves relative to the camera at groundedSpeed or inAirSpeed; its model is
+/// child 0.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -33,6 +34,7 @@ public class Player : MonoBehaviour
 
 	private void Start()
 	{
+		playerModel = transform.GetChild(0);
 		playerAnim = playerModel.GetComponent<Animator>();
 		rb = GetComponent<Rigidbody>();
 	}
@@ -65,6 +67,7 @@ public class Player : MonoBehaviour
 		if (!isGrounded)
 			rb.AddForce((Vector3.down * gravity), ForceMode.Acceleration);
 
+		Speed = isGrounded ? groundedSpeed : inAirSpeed;
 		if (h != 0 || v != 0)
 		{
 			rb.AddForce(moveDir * Speed);

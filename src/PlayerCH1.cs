@@ -49,11 +49,9 @@ public class PlayerCH1 : MonoBehaviour {
 		h = Input.GetAxis ("Horizontal");
 		v = Input.GetAxis ("Vertical");
 
-		// h scales forward and v scales right.
-		movement = transform.forward * h * Speed + transform.right * v * Speed;
-		// Normalizing discards Speed and input strength; e.g. at 50 Hz the acceleration is 0.02 no
-		// matter how far the stick is pushed.
-		movement = movement.normalized * Time.deltaTime;
+		movement = transform.forward * v * Speed + transform.right * h * Speed;
+		// Capped at Speed so diagonals aren't faster.
+		movement = Vector3.ClampMagnitude (movement, Speed);
 		rb.AddForce (movement, ForceMode.Acceleration);
 
 

@@ -80,11 +80,11 @@ public class PlayerCont_CH5 : MonoBehaviour
         aDelay -= Time.deltaTime;
         aDash -= Time.deltaTime;
 
-        // Adds extra downward force whenever moving vertically, for faster falls; it is applied
-        // per frame, not per physics step.
+        // Adds extra downward force whenever moving vertically, for faster falls; scaled by the
+        // frame time so the frame rate doesn't change it.
         if(rb.velocity.y != 0)
         {
-            rb.AddForce(Vector3.down * 100);
+            rb.AddForce(Vector3.down * 100 * Time.deltaTime, ForceMode.Impulse);
         }
     }
 
@@ -108,8 +108,8 @@ public class PlayerCont_CH5 : MonoBehaviour
     private void Dash(float h, float y)
     {
         // Raw axes give -1, 0 or 1, so a diagonal dash is about 1.41 times stronger than a
-        // straight one.
-        Vector3 dash = new Vector3(h, 0, y);
+        // straight one. The dash follows the body's facing.
+        Vector3 dash = transform.right * h + transform.forward * y;
         rb.AddForce(dash * DashForce, ForceMode.Impulse);
     }
 }

@@ -210,10 +210,10 @@ public class PlayerS : MonoBehaviour
                 delayA -= Time.deltaTime;
             }
 
-            if (hasJumped == true && isGrounded == true)
+            if ((hasJumped == true || j > 0f) && isGrounded == true)
             {
-                // Landing runs on the first grounded frame after a jump, which resets the coyote
-                // timer and speed.
+                // Landing runs on the first grounded frame after a jump or a fall, which resets the
+                // coyote timer and speed.
                 Landing();
             }
 

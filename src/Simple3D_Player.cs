@@ -49,8 +49,8 @@ public class Simple3D_Player : MonoBehaviour {
 		}
 
 
-		// Falling receives isGrounded, so the animator sees true while grounded.
-		PlayerModelAnimations.SetBool ("Falling", isGrounded);
+		// Falling is true while airborne.
+		PlayerModelAnimations.SetBool ("Falling", !isGrounded);
 		PlayerModelAnimations.SetBool("Move", h != 0 && RB.velocity.y == 0 || v != 0 && RB.velocity.y == 0);
 
 	}
@@ -83,7 +83,7 @@ public class Simple3D_Player : MonoBehaviour {
 			// The model turns toward horizontal velocity, not toward input, so it lags behind
 			// direction changes.
 			Quaternion position = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
-			PlayerModel.localRotation = Quaternion.Slerp(transform.localRotation, position, TurnSpeed * Time.deltaTime);
+			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, position, TurnSpeed * Time.deltaTime);
 		}
 
 	}

@@ -40,8 +40,8 @@ public class VNPlayer : MonoBehaviour {
 
 		// Turn per fixed step is h times RotSpeed degrees; e.g. h 1 and RotSpeed 3 give 3 degrees.
 		transform.Rotate (0, h * RotSpeed, 0);
-		// movement is computed but not applied here.
 		movement = transform.forward * v * Speed + transform.right * h * Speed;
+		rb.AddForce (movement);
 
 	}
 

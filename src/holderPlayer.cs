@@ -74,5 +74,7 @@ public class holderPlayer : MonoBehaviour
     {
         // Takes effect only when SetPos is next called.
         posIndex = position;
+        if(!notOverworld)
+        y = startingPos[posIndex].rotation.eulerAngles.y;
     }
 }

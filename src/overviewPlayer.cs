@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class overviewPlayer : MonoBehaviour {
 
-	Transform Camera;
+	public Transform Camera;
 	public float Speed;
 	public float turnSpeed;
 

@@ -426,6 +426,7 @@ public class CashActivityTests
             main = World.Add<MainCont>("mover");
             main.bcHolder = bc.transform;
             main.MaxSpeed = 1f;
+            main.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
         });
         Host.Frame();
         Host.SetAxis("Vertical", 1f);
@@ -441,7 +442,7 @@ public class CashActivityTests
         Host.Tap("LMB");
         Assert.True(bc.sm1fin && bc.MainState.activeSelf);
         World.Frames(3);
-        Assert.True(main.transform.position.y > 0f);
+        Assert.True(main.transform.position.z > 1f);
         Host.Send(GameObject.Find("end"), "OnTriggerEnter");
         Host.Frame();
         Assert.True(bc.ui.GetComponent<Animator>().GetBool("end"));

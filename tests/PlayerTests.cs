@@ -52,8 +52,13 @@ public class PlayerTests
         Assert.True(p.transform.position.y > 1f && p.pAnim.GetBool("fall"));
         World.Frames(60);
         Assert.Contains(p.landClip, Host.Sounds);
+        p.transform.position = Vector3.up;
+        World.Frames(20);
+        Host.Sounds.Clear();
         p.GetComponent<Rigidbody>().velocity = Vector3.zero;
         p.transform.position = new Vector3(0f, 0f, 0f);
+        Host.Frame();
+        Assert.Contains(p.landClip, Host.Sounds);
 
         World.Frames(15);
         Host.Press("RMB");
@@ -83,6 +88,12 @@ public class PlayerTests
         p.enableRB();
         World.Frames(10);
         Assert.True(p.transform.position.z > 0.5f);
+        holderPlayer holder = holderPlayer.instance;
+        holder.startingPos = new[] { holder.startingPos[0], World.Point(1f) };
+        holder.startingPos[1].rotation = Quaternion.Euler(0f, 180f, 0f);
+        holder.setStartingPos(1);
+        holder.SetPos();
+        Assert.Equal(180f, FreeLookCam.m_LookAngle, 3);
         Assert.Empty(Host.Exceptions);
 
         GameObject protag = null;
@@ -256,6 +267,7 @@ public class PlayerTests
             ch.holdingPOS = World.Child("hold", ch).transform;
             ch.holdingPOS.localPosition = new Vector3(0f, 0f, 1f);
             ch.r = 3f;
+            ch.TimeBetweenAttack = 1f;
             ch.canPickup = true;
             wep = World.Add<TriggerWep>("actionZone");
             combat = World.Add<CombatFPS>("combat");
@@ -274,8 +286,8 @@ public class PlayerTests
         Assert.True(ch.wepObj.GetComponent<Animator>().GetBool("SetUp"));
         Assert.Contains(ch.clips[0], Host.Sounds);
         Host.Tap("LMB");
-        Host.Frame();
-        Assert.Contains(ch.clips[3], Host.Sounds);
+        Host.Tap("LMB");
+        Assert.Single(Host.Sounds.FindAll(s => s == ch.clips[3]));
         Assert.True(crate == null);
         Host.Send(wep.gameObject, "OnTriggerExit", player);
         Host.Frame();
@@ -321,6 +333,9 @@ public class PlayerTests
         Host.Tap("LMB");
         Assert.False(CH2Controller.holding || box.GetComponent<Rigidbody>().isKinematic);
         Assert.True(box.GetComponent<Rigidbody>().velocity.z > 0f);
+        Assert.DoesNotContain(ch.clips[2], Host.Sounds);
+        ch.canPickup = false;
+        Host.Tap("LMB");
         Assert.Contains(ch.clips[2], Host.Sounds);
         Assert.Empty(Host.Exceptions);
     }

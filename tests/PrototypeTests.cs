@@ -28,19 +28,30 @@ public class PrototypeTests
     {
         Simple3D_Player s = null;
         BasicPlayerFull b = null;
+        Player plain = null;
         World.Scene("proto", () =>
         {
             s = Body<Simple3D_Player>();
-            s.Speed = s.OldSpeed = s.MaxSpeed = 10f;
+            s.Speed = s.OldSpeed = s.MaxSpeed = s.TurnSpeed = 10f;
             s.JumpForce = 5f;
             s.playerClips = new[] { new AudioClip { name = "jump" } };
             b = Body<BasicPlayerFull>("full");
             b.JumpForce = 5f;
+            b.OldSpeed = b.TurnSpeed = 10f;
             b.playerClips = s.playerClips;
+            plain = Body<Player>("plain");
+            plain.camera = World.Point(0f);
+            plain.groundedSpeed = plain.inAirSpeed = 10f;
+            Body<overviewPlayer>("top").Camera = plain.camera;
         });
         Host.Frame();
         Move("Vertical", 1f);
         Assert.True(s.GetComponent<Rigidbody>().velocity.z > 0f && Model(s).GetBool("Move"));
+        Assert.True(plain.GetComponent<Rigidbody>().velocity.z > 0f);
+        Assert.False(Model(s).GetBool("Falling") || Model(b).GetBool("Falling"));
+        s.GetComponent<Rigidbody>().velocity = b.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Move("Horizontal", 1f);
+        foreach (Component c in new Component[] { s, b }) Assert.InRange(Model(c).transform.localEulerAngles.y, 60f, 90f);
         Host.Tap("RMB");
         Assert.Equal(5f, s.GetComponent<Rigidbody>().velocity.y, 3);
         Assert.True(Model(s).GetBool("Jump"));
@@ -121,6 +132,9 @@ public class PrototypeTests
         Assert.True(hs.GetComponent<Rigidbody>().velocity.y > 0f);
         Host.Tap("RMB");
         Assert.True(p2.hasDashed && p2.GetComponent<Rigidbody>().velocity.magnitude > 6f);
+        ch1.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Move("Vertical", 1f);
+        Assert.True(ch1.GetComponent<Rigidbody>().velocity.x > 0.1f);
         Assert.Empty(Host.Exceptions);
     }
 
@@ -136,13 +150,15 @@ public class PrototypeTests
             ch5 = Body<PlayerCont_CH5>("ch5");
             ch5.playerModel = ch5.transform.GetChild(0);
             ch5.cam = World.Point(0f);
+            ch5.cam.rotation = Quaternion.Euler(0f, 90f, 0f);
             ch5.attackPos = ch5.transform;
             ch5.delay = 0.1f;
             ch5.DashForce = 4f;
             hs = Body<HackNSlashController>("hs");
             hs.playerModel = hs.transform.GetChild(0);
             hs.AttackDelay = 0.1f;
-            hs.Speed = 1f;
+            hs.Speed = 5f;
+            hs.TurnSpeed = 10f;
             shooter = World.Add<CharacterController>("shooter").gameObject.AddComponent<Shooter>();
             shooter.Speed = 0.1f;
             shooter.shootPoint = shooter.transform;
@@ -168,8 +184,9 @@ public class PrototypeTests
         Host.SetAxis("Horizontal", 1f);
         Host.Frame();
         Host.Tap("RMB");
-        Assert.True(ch5.GetComponent<Rigidbody>().velocity.x >= 4f && Model(ch5).GetBool("Walk"));
-        Assert.True(Model(hs).GetBool("m"));
+        Assert.True(ch5.GetComponent<Rigidbody>().velocity.z < -3.9f && Model(ch5).GetBool("Walk"));
+        Assert.True(Model(hs).GetBool("m") && hs.GetComponent<Rigidbody>().velocity.x > 0.15f);
+        Assert.InRange(hs.playerModel.localEulerAngles.y, 25f, 90f);
         Assert.True(shooter.transform.position.x > 0f);
         Assert.Equal(5f, rail.target.position.x, 3);
         Assert.True(Vector3.Angle(rail.transform.forward, rail.target.position - rail.transform.position) < 1f);
@@ -218,6 +235,7 @@ public class PrototypeTests
             walker.tSpeed = 5f;
             vn = Body<VNPlayer>("vn");
             vn.RotSpeed = 2f;
+            vn.Speed = 10f;
             bird = Body<BirdSeedTest>("bird");
             bird.pivot = World.Add<Rigidbody>("birdPivot").transform;
             bird.flapForce = 3f;
@@ -243,7 +261,7 @@ public class PrototypeTests
         Assert.True(fp.GetComponent<Rigidbody>().velocity.magnitude > 0f && fp.transform.eulerAngles.y > 1f);
         Assert.Equal(fp.transform.position, fpCont.pos);
         Assert.True(Quaternion.Angle(walker.pLegs.localRotation, Quaternion.identity) > 10f && Model(walker).GetBool("Move"));
-        Assert.True(vn.transform.eulerAngles.y > 1f);
+        Assert.True(vn.transform.eulerAngles.y > 1f && vn.transform.position.magnitude > 0.1f);
         Assert.True(side.transform.position.x > 0.3f && Model(side).GetBool("Anim"));
         Assert.Equal(0.7f, side.GetComponent<AudioSource>().volume);
         Assert.Equal(2f, bird.pivot.position.y, 3);
@@ -332,6 +350,7 @@ public class PrototypeTests
         Host.Tap("LMB");
         World.Frames(100);
         Assert.True(Vector3.Angle(rot.transform.forward, Vector3.right) < 2f);
+        Host.Tap("LMB");
         Animator cam = GameObject.Find("CAMERA").GetComponent<Animator>();
         Assert.True(cam.GetBool("Move"));
         swap.SwitchCam();
