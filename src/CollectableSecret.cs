@@ -8,11 +8,11 @@ public class CollectableSecret : MonoBehaviour
 {
     public Transform UI;
     Animator dialogAnim;
-    Transform dialog;
+    public Transform dialog;
 
     void Awake()
     {
-        // dialog is private and never assigned, so it must be set before Awake for this to work.
+        // dialog is set in the inspector.
         dialogAnim = dialog.GetComponent<Animator>();
     }
 

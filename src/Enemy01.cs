@@ -25,6 +25,7 @@ public class Enemy01 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		agent = GetComponent <UnityEngine.AI.NavMeshAgent> ();
+		model = transform.GetChild (0);
 		anim = model.GetComponent <Animator> ();
 	}
 

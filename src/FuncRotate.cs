@@ -34,12 +34,15 @@ public class FuncRotate : MonoBehaviour
     void Update()
     {
 
-         // The angles are read back every frame, so changes to the rotation from elsewhere carry
-         // over. For example, a speed of 90 with a direction of -1 over 0.5 s moves 45 degrees
-         // backwards.
-         xd = transform.localEulerAngles.x;
-         yd = transform.localEulerAngles.y;
-         zd = transform.localEulerAngles.z; 
+         // The angles are read back when the rotation was changed from elsewhere, so those changes
+         // carry over; otherwise they keep counting, past 90 degrees too. For example, a speed of 90
+         // with a direction of -1 over 0.5 s moves 45 degrees backwards.
+         if (transform.localRotation != Quaternion.Euler(xd, yd, zd))
+         {
+             xd = transform.localEulerAngles.x;
+             yd = transform.localEulerAngles.y;
+             zd = transform.localEulerAngles.z;
+         }
 
 
         switch(ORIENTATION)

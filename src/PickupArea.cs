@@ -31,14 +31,14 @@ public class PickupArea : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires for any collider in the trigger, not only the player.
+    /// Fires for any collider in the trigger; only the player picks up.
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
         canPickup = true;
         // The pickupped flag makes this run once per grab, so the Lerp moves the pickup only one
         // step before parenting.
-        if(!pickupcode.pickupped)
+        if(!pickupcode.pickupped && other.gameObject.CompareTag("Player"))
         {
             PickUp();
         }

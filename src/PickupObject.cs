@@ -26,9 +26,9 @@ public class PickupObject : MonoBehaviour {
 
 	
 
-	if (CH2Controller.holding == true) {
-		// Moves a fraction of moveSpeed times deltaTime toward the hold point each frame while the
-		// shared holding flag is set.
+	if (CH2Controller.holding == true && transform.parent == ch2.holdingPOS) {
+		// Moves a fraction of moveSpeed times deltaTime toward the hold point each frame while this
+		// object is held.
 		transform.position = Vector3.Lerp (transform.position, ch2.holdingPOS.position, moveSpeed * Time.deltaTime);
 		}
 	}

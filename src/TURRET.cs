@@ -53,7 +53,8 @@ public class turret : MonoBehaviour
 
         //fire delay is basic wind up before an enemy fires the rockets.
 
-        anim.SetBool("a", isAiming);
+        if(anim != null)
+            anim.SetBool("a", isAiming);
 
 
         if(isAiming)
@@ -87,7 +88,8 @@ public class turret : MonoBehaviour
         ad.clip = fireS;
         ad.Play();
 
-        anim.SetTrigger("f");
+        if(anim != null)
+            anim.SetTrigger("f");
 
         if(!isHoming){
         Instantiate(rocket, rFirePoint.position, rFirePoint.rotation);

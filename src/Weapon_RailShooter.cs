@@ -32,6 +32,11 @@ public class Weapon_RailShooter : MonoBehaviour {
         transform.Rotate(v, h, 0);
         // LookAt replaces the rotation applied just above, so the final aim comes from target.
         transform.LookAt(target);
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        // A click is read here: FixedUpdate misses the frames with no physics step.
         if (Input.GetButtonDown("LMB") && Time.time > nextFire)
         {
             Shoot();
@@ -39,10 +44,6 @@ public class Weapon_RailShooter : MonoBehaviour {
             nextFire = Time.time + fireRate;
             Debug.Log("Test");
         }
-    }
-    // Update is called once per frame
-    void Update()
-    {
     }
     void Shoot()
     {

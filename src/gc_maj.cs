@@ -47,8 +47,7 @@ public class gc_maj : MonoBehaviour
                 tA = 0;
                 time--;
             }
-            // isPlaying is never cleared here, so while time stays at or below zero the end runs
-            // again on every frame.
+            // The end clears isPlaying, so it runs once.
             if(time <= 0)
             {
                 endMajGame();
@@ -68,6 +67,7 @@ public class gc_maj : MonoBehaviour
 
     void endMajGame()
     {
+        isPlaying = false;
         // Example: 7 points pay 700.
         FINAL_PAYOUT = score * 100;
         endGamePromptCH3.instance.changePayoutText(FINAL_PAYOUT, mg);

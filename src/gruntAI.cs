@@ -25,6 +25,7 @@ public class gruntAI : MonoBehaviour
     
     private bool isAlert;
     private bool isWalking;
+    private bool isAttacking;
     public bool isDead;
 
     [Header("AI Controls")]
@@ -112,10 +113,10 @@ public class gruntAI : MonoBehaviour
             sc.radius = radMax;
             nm.SetDestination(PlayerS.pVector);
 
-            // A new attack coroutine starts every frame while in range. Without the teleport to
-            // returnPoint, attacks stack up.
-            if (Vector3.Distance(transform.position, PlayerS.pVector) < attackRad)
+            // One attack runs at a time while in range.
+            if (!isAttacking && Vector3.Distance(transform.position, PlayerS.pVector) < attackRad)
             {
+                isAttacking = true;
                 StartCoroutine(gAttack());
             }
         }
@@ -144,6 +145,7 @@ public class gruntAI : MonoBehaviour
         
             Debug.Log("Attack Routine Has Finished");
         }
+        isAttacking = false;
     }
     
     void playFootSound()
@@ -153,6 +155,8 @@ public class gruntAI : MonoBehaviour
     
     private void OnEnable()
     {
+        // An attack cut off by disabling the object doesn't block the next one.
+        isAttacking = false;
     }
     private void OnTriggerEnter(Collider other)
     {

@@ -219,6 +219,11 @@ public class CombatTests
         World.Frames(40);
         Assert.Equal(health, PlayerH.p2.health);
         Assert.False(g.GetComponent<Animator>().GetBool("a"));
+        ai.isDead = false;
+        ai.returnPoint = null;
+        Host.Sounds.Clear();
+        World.Frames(10);
+        Assert.Single(Host.Sounds.FindAll(s => s == ai.swing));
     }
 
     [Fact]
@@ -361,7 +366,8 @@ public class CombatTests
     public void TurretRocketEnemyAndProjectiles()
     {
         PlayerS p = null;
-        turret tur = null;
+        turret tur = null, bare = null;
+        Enemy01 chaser = null;
         rocketAI launcher = null;
         GameObject rocket = null;
         T Launcher<T>(string name, Vector3 at) where T : Component
@@ -385,6 +391,14 @@ public class CombatTests
             tur.rocketFireDelay = 0.5f;
             tur.rocket = rocket;
             tur.warn = new AudioClip { name = "warn" };
+            bare = Launcher<turret>("bare", new Vector3(0f, 0f, 5f));
+            bare.rFirePoint = bare.transform.GetChild(1);
+            bare.range = 10f;
+            bare.rocketFireDelay = 0.5f;
+            bare.rocket = rocket;
+            chaser = Launcher<Enemy01>("enemy01", new Vector3(0f, 0f, 20f));
+            chaser.gameObject.AddComponent<NavMeshAgent>();
+            chaser.isAlert = true;
             launcher = Launcher<rocketAI>("launcher", new Vector3(-5f, 0f, 5f));
             launcher.model = launcher.transform.GetChild(0);
             launcher.rFirePoint = launcher.transform.GetChild(1);
@@ -401,10 +415,12 @@ public class CombatTests
         Assert.Contains(tur.warn, Host.Sounds);
         Assert.Single(Host.Sounds.FindAll(s => s == tur.warn));
         Assert.True(Vector3.Angle(tur.transform.forward, p.transform.position - tur.transform.position) < 1f);
+        Assert.True(Vector3.Angle(bare.transform.forward, p.transform.position - bare.transform.position) < 1f);
         Assert.True(Vector3.Angle(launcher.transform.forward, p.transform.position - launcher.transform.position) < 1f);
         Assert.Equal(1, launcher.model.GetComponent<Animator>().GetInteger("a"));
         World.Frames(15);
         Assert.Equal(1, Spawned.count);
+        Assert.True(chaser.GetComponent<NavMeshAgent>().speed > 0f);
         Assert.True(tur.model.GetComponent<Animator>().GetBool("f"));
         Assert.Equal(rocketAI.rStates.firing, launcher.r);
         World.Frames(2);
@@ -444,6 +460,7 @@ public class CombatTests
         Host.Send(m.gameObject, "OnTriggerEnter", crate.gameObject.AddComponent<BoxCollider>());
         Assert.Equal(6f, crate.velocity.y, 3);
         Assert.True(m.GetComponent<Rigidbody>().isKinematic);
+        Assert.Empty(Host.Exceptions);
     }
 
     [Fact]

@@ -101,6 +101,7 @@ public class MiniGameTests
         World.Frames(60);
         Assert.Equal(("200", 200f), (prompt.PAYOUT.text, vars.cash));
         Assert.Equal(0f, Time.timeScale);
+        maj.gameObject.SetActive(true);
         World.Frames(10);
         Assert.Equal(200f, vars.cash);
         Assert.Empty(Host.Exceptions);

@@ -323,6 +323,10 @@ public class PlayerTests
         box.transform.position = new Vector3(0f, 0f, 3f);
         box.player = ch.transform;
         box.moveSpeed = 5f;
+        PickupObject other = World.Add<BoxCollider>("other").gameObject.AddComponent<PickupObject>();
+        other.player = ch.transform;
+        other.moveSpeed = 5f;
+        other.transform.position = new Vector3(5f, 0f, 5f);
         Host.Frame();
         Host.Send(box.gameObject, "OnTriggerEnter", player);
         Host.Tap("LMB");
@@ -330,6 +334,7 @@ public class PlayerTests
         Assert.Same(ch.holdingPOS, box.transform.parent);
         World.Frames(30);
         Assert.True(box.transform.position.z < 1.5f);
+        Assert.Equal(new Vector3(5f, 0f, 5f), other.transform.position);
         Host.Tap("LMB");
         Assert.False(CH2Controller.holding || box.GetComponent<Rigidbody>().isKinematic);
         Assert.True(box.GetComponent<Rigidbody>().velocity.z > 0f);

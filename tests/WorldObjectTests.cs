@@ -210,6 +210,8 @@ public class WorldObjectTests
         });
         Host.Frame();
         t.RB.velocity = Vector3.zero;
+        Host.Send(area.gameObject, "OnTriggerStay", World.Add<SphereCollider>("rock"));
+        Assert.False(box.pickupped);
         Host.Send(area.gameObject, "OnTriggerStay", t.GetComponent<Collider>());
         Assert.True(box.pickupped && area.canPickup);
         Assert.Same(t.transform, box.transform.parent);
@@ -234,7 +236,7 @@ public class WorldObjectTests
     public void PropsSpinBlinkSwapFadeAndHide()
     {
         fn_rotate spin = null;
-        FuncRotate spinZ = null;
+        FuncRotate spinZ = null, spinX = null;
         Blink eyes = null;
         ChangeMat mat = null;
         OutlineFade outline = null;
@@ -251,6 +253,10 @@ public class WorldObjectTests
             spinZ.ORIENTATION = FuncRotate.orient.z;
             spinZ.rotSpeed = 90f;
             spinZ.orientDir = -5f;
+            spinX = World.Add<FuncRotate>("spinX");
+            spinX.rotSpeed = 135f;
+            spinX.orientDir = 1f;
+            World.Add<CollectableSecret>("secret").dialog = World.Add<Animator>("secretDialog").transform;
             World.Add<decal>("decal");
             eyes = World.Add<SkinnedMeshRenderer>("eyes").gameObject.AddComponent<Blink>();
             eyes.GetComponent<SkinnedMeshRenderer>().materials = new[] { PlayScene.NewMaterial() };
@@ -273,6 +279,7 @@ public class WorldObjectTests
         World.Frames(50);
         Assert.Equal(90f, spin.transform.eulerAngles.y, 0);
         Assert.Equal(270f, spinZ.transform.eulerAngles.z, 0);
+        Assert.True(Quaternion.Angle(spinX.transform.rotation, Quaternion.Euler(135f, 0f, 0f)) < 1f);
         Assert.Equal(0.001f, GameObject.Find("decal").transform.position.z, 5);
         Assert.True(parent.activeSelf && !parent.transform.GetChild(0).gameObject.activeSelf);
         Assert.False(self.activeSelf);
