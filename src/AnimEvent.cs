@@ -85,8 +85,7 @@ public class AnimEvent : MonoBehaviour
         if (changesCamera)
         {
             es.cam.gameObject.transform.position = newPoint.position;
-            // The camera gets newPoint's local rotation, not its world rotation.
-            es.cam.gameObject.transform.rotation = newPoint.localRotation;
+            es.cam.gameObject.transform.rotation = newPoint.rotation;
         }
         if(disableActors == true)
         {

@@ -32,9 +32,8 @@ public class NPCLv1 : MonoBehaviour
 
         if(Vector3.Distance(transform.position, PlayerS.pVector) < talkDist)
         {
-            // The NPC looks toward the world's vertical axis at the player's height, not at the
-            // player.
-            transform.LookAt(new Vector3(0, PlayerS.pVector.y,0));
+            // The NPC looks at the player.
+            transform.LookAt(PlayerS.pVector);
             
             if(Input.GetButtonDown("LMB"))
             {

@@ -73,7 +73,10 @@ public class NPCTrigger : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        inRange = false;
+        if (other.gameObject.CompareTag("Player"))
+        {
+            inRange = false;
+        }
         audio.clip = enter[1];
         audio.Play();
     }

@@ -11,6 +11,7 @@ public class NPCh2 : MonoBehaviour {
 
 	public int dialogueInt;
 	int endInt;
+	bool ended;
 
 	public AudioClip audio;
 	AudioSource aSource;
@@ -42,8 +43,7 @@ public class NPCh2 : MonoBehaviour {
 		uiAnimator.SetBool ("UIShow", isTalking == true);
 
 		if (isTalking == true) {
-			// Written every frame, so with several NPCs the last one to update sets the shared
-			// flag.
+			// Written every frame while this NPC talks.
 			CH2Controller.talking = true;
 
 			// Non-short-circuit &, so both sides are evaluated.
@@ -72,8 +72,10 @@ public class NPCh2 : MonoBehaviour {
 			}
 
 			SelectUI ();
-		} else if (isTalking == false) {
+		} else if (ended == true) {
+			// Only the NPC whose talk just ended clears the shared flag, a frame later.
 			CH2Controller.talking = false;
+			ended = false;
 		}
 	}
 
@@ -83,6 +85,7 @@ public class NPCh2 : MonoBehaviour {
 
 	void endConversation(){
 		isTalking = false;
+		ended = true;
 	}
 
 	public void StartConversation (){

@@ -96,8 +96,8 @@ public class StoryBase : MonoBehaviour
             if (clickRateA <= 0)
             {
                 // Advancing only works once the current line has been typed out in full, so a
-                // click mid-typing does nothing.
-                if (Input.GetButtonDown("LMB") && dialogueText.text == dialogue[storyIndex])
+                // click mid-typing does nothing; the last entry stays up.
+                if (Input.GetButtonDown("LMB") && dialogueText.text == dialogue[storyIndex] && storyIndex < maxInt - 1)
                 {
                     Advance();
                 }
@@ -111,28 +111,26 @@ public class StoryBase : MonoBehaviour
     }
 
     /// <summary>
-    /// The typing coroutine starts before the increment, but its first check happens in the same
-    /// call. The first line it types is therefore dialogue[storyIndex] before the increment.
+    /// The index is increased before the typing coroutine starts, so it types the new line.
     /// </summary>
     void Advance()
     {
         dialogueText.text = "";
-        StartCoroutine(Type());
         storyIndex++;
+        StartCoroutine(Type());
     }
 
     void Back()
     {
-        // Stepping back from index 0 makes the array read below fail before the clamp is reached.
-        // The clamp only applies after the text has been shown.
+        // The clamp applies before the text is shown, so stepping back stops at index 1.
         storyIndex--;
-        
-        dialogueText.text = dialogue[storyIndex];
 
         if (storyIndex <= 1)
         {
             storyIndex = 1;
         }
+
+        dialogueText.text = dialogue[storyIndex];
     }
 
     IEnumerator Type()

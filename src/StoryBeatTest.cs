@@ -34,12 +34,12 @@ public class StoryBeatTest : MonoBehaviour {
         anim = main.GetComponent<Animator>();
         // Beats run from 0 to mat.Length inclusive; 4 materials give beats 0 to 4.
         endBeat = mat.Length;
-        AnimA = ActorA.GetComponent<Animator>();
-        AnimB = ActorB.GetComponent<Animator>();
-        AnimC = ActorC.GetComponent<Animator>();
-        AnimD = ActorD.GetComponent<Animator>();
-        AnimE = ActorE.GetComponent<Animator>();
-        AnimF = ActorF.GetComponent<Animator>();
+        if (ActorA != null) AnimA = ActorA.GetComponent<Animator>();
+        if (ActorB != null) AnimB = ActorB.GetComponent<Animator>();
+        if (ActorC != null) AnimC = ActorC.GetComponent<Animator>();
+        if (ActorD != null) AnimD = ActorD.GetComponent<Animator>();
+        if (ActorE != null) AnimE = ActorE.GetComponent<Animator>();
+        if (ActorF != null) AnimF = ActorF.GetComponent<Animator>();
     }
 	
 	// Update is called once per frame

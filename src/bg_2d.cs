@@ -63,25 +63,27 @@ public class bg_2d : MonoBehaviour
             // Lerping by colSpeed times deltaTime eases in: at 2 and 60 fps about 3% of the gap
             // closes per frame.
             bg.color = Color.Lerp(bg.color, col[colIndex], colSpeed * Time.deltaTime);
-            // A new coroutine starts every frame while triggered; the first ends the fade after
-            // about 0.3 seconds.
-            StartCoroutine(stopTrigger());
         }
     }
 
     IEnumerator stopTrigger()
     {
         yield return new WaitForSeconds(.3f);
+        // The fade ends on the target colour.
+        bg.color = col[colIndex];
         triggered = false;
         yield return null;
     }
 
     /// <summary>
-    /// Sets the target colour and starts the eased fade.
+    /// Sets the target colour and starts the eased fade, which ends 0.3 seconds after the latest
+    /// change.
     /// </summary>
     public void changeCol(bgCol.colorType c)
     {
         colIndex = (int)c;
         triggered = true; 
+        StopAllCoroutines();
+        StartCoroutine(stopTrigger());
     }
 }

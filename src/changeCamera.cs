@@ -16,6 +16,7 @@ public class changeCamera : MonoBehaviour
     void Start()
     {
         ow = evs.GetComponent<DialogOW>(); 
+        hasAudio = aud != null;
     }
 
     // Update is called once per frame
@@ -24,8 +25,9 @@ public class changeCamera : MonoBehaviour
         if (ow.isTalking && ow.index == indexToChange)
         {
             evs.cam.gameObject.transform.position = newPoint.position;
-            evs.cam.gameObject.transform.rotation = newPoint.localRotation;
-            if (hasAudio) soundManager.instance.playCustomSound(aud);
+            evs.cam.gameObject.transform.rotation = newPoint.rotation;
+            // The clip plays once, when the camera first changes.
+            if (hasAudio) { soundManager.instance.playCustomSound(aud); hasAudio = false; }
         }
     }
 }

@@ -32,6 +32,7 @@ public class DialogueTests
         GameObject overlay = null, sign = null;
         Transform shot = null;
         var picture = new Sprite();
+        var whoosh = new AudioClip();
         TalkScene(() =>
         {
             d = EventScene.OverworldDialog("1", "Hi.", "Look.", "Bye.");
@@ -53,6 +54,9 @@ public class DialogueTests
             cc.evs = step;
             cc.indexToChange = 1;
             cc.newPoint = shot = World.Point(3f, 2f, 1f);
+            shot.SetParent(World.Point(0f), true);
+            shot.parent.rotation = Quaternion.Euler(0f, 90f, 0f);
+            cc.aud = whoosh;
         });
         d.GetComponent<EventStarter>().StartNextEvent();
         Assert.Equal("Hi.", d.text.text);
@@ -66,7 +70,9 @@ public class DialogueTests
         Assert.Contains(d.click, Host.Sounds);
         Assert.True(overlay.activeSelf);
         Assert.Equal(shot.position, d.GetComponent<EventStarter>().cam.transform.position);
+        Assert.True(d.GetComponent<EventStarter>().cam.transform.rotation == shot.rotation);
         Click();
+        Assert.Single(Host.Sounds.FindAll(s => s == whoosh));
         Assert.Same(picture, overlay.GetComponent<Image>().sprite);
         Assert.False(sign.activeSelf);
         Click();
@@ -159,7 +165,6 @@ public class DialogueTests
             bg_2d back = World.Add<Image>("bg").gameObject.AddComponent<bg_2d>();
             back.col = new[] { Color.red, Color.white };
             back.isIndependent = true;
-            back.colSpeed = 30f;
             bg = back.GetComponent<Image>();
             changeBGColor change = dlg.gameObject.AddComponent<changeBGColor>();
             change.bg = bg;
@@ -373,6 +378,7 @@ public class DialogueTests
         Host.Tap("LMB");
         Assert.False(npc.isTalking);
         Host.Send(npc.gameObject, "OnTriggerEnter", t.GetComponent<Collider>());
+        Host.Send(npc.gameObject, "OnTriggerExit", World.Add<SphereCollider>("rock"));
         Assert.True(trig.inRange);
         World.Frames(10);
         Assert.True(Quaternion.Angle(trig.NPCHead.rotation, Quaternion.LookRotation(trig.playerHead.position - trig.NPCHead.position)) < 5f);
@@ -408,6 +414,9 @@ public class DialogueTests
             npc.textUI = World.Add<Text>("line");
             npc.dialogueText = new[] { "Hey.", "Busy day." };
             npc.timeDelay = 0.1f;
+            NPCh2 idle = World.Add<AudioSource>("idle").gameObject.AddComponent<NPCh2>();
+            idle.UI = World.Add<Animator>("idlePanel").transform;
+            idle.dialogueText = npc.dialogueText;
         });
         Host.Frame();
         npc.StartConversation();
@@ -471,6 +480,9 @@ public class DialogueTests
             Host.Frame();
             Assert.Equal("Bye.", npc.txt.text);
         }
+        p.transform.position = new Vector3(2f, 0f, 2f);
+        World.Frames(2);
+        Assert.True(Vector3.Angle(npc.transform.forward, Vector3.forward) < 1f);
         Assert.Empty(Host.Exceptions);
     }
 
@@ -486,7 +498,7 @@ public class DialogueTests
             beats.timeBTW = 0.1f;
             beats.mat = new Material[2];
             beats.main = beats.UI = World.Add<Animator>("ui").transform;
-            beats.ActorA = beats.ActorB = beats.ActorC = beats.ActorD = beats.ActorE = World.Add<Animator>("a").transform;
+            beats.ActorB = beats.ActorC = beats.ActorD = beats.ActorE = World.Add<Animator>("a").transform;
             beats.ActorF = World.Add<Animator>("f").transform;
             menu = World.Add<UI_Animation>("menu");
             World.Child("items", menu).AddComponent<Animator>();

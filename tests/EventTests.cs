@@ -34,6 +34,8 @@ public class EventTests
             a.objAnim = World.Add<Animator>("cutscene").transform;
             a.warpPos = warp = World.Point(6f, 0f, 1f);
             a.disableActors = true;
+            a.changesCamera = true;
+            a.newPoint = World.Child("shot", warp).transform;
             a.Actors = new[] { actor = new GameObject("actor") };
             last = step3.AddComponent<EventStarter>();
             last.eventType = EventStarter.eventTypes.anim;
@@ -67,6 +69,7 @@ public class EventTests
         Assert.Equal(90f, p.pModel.eulerAngles.y, 1);
         Assert.True(GameObject.Find("cutscene").GetComponent<Animator>().GetBool("ev"));
         Assert.False(actor.activeSelf);
+        Assert.True(last.cam.transform.rotation == warp.rotation);
 
         GameObject.Find("animEnd").GetComponent<AnimEventEnd>().endAnim();
         Assert.False(PlayerS.inEvent || p.GetComponent<Rigidbody>().isKinematic);

@@ -138,6 +138,7 @@ namespace UnityEngine
             co.Step();
             return co;
         }
+        public void StopAllCoroutines() => Host.coroutines.ForEach(co => co.done |= co.owner == this);
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
         public static void print(object message) => Debug.Log(message);
     }
