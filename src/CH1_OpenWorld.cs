@@ -40,9 +40,8 @@ public class CH1_OpenWorld : MonoBehaviour {
 	}
 
 	void StartSM2 (){
-		// Same toggles as EndSM1.
-		CH1Hub.gameObject.SetActive (true);
-		CH1SM1.gameObject.SetActive (false);
+		CH1Hub.gameObject.SetActive (false);
+		CH1SM2.gameObject.SetActive (true);
 
 
 	}

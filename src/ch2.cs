@@ -48,8 +48,8 @@ public class ch2 : MonoBehaviour
 
     void checkObjList()
     {
-        // allObjFin becomes 1 once any single objective is done, not all three.
-        if (obj1fin != 1 && obj2fin != 1 && obj3fin != 1)
+        // allObjFin becomes 1 once all three objectives are done.
+        if (obj1fin != 1 || obj2fin != 1 || obj3fin != 1)
         {
             allObjFin = 0;
         }

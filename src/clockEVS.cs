@@ -51,6 +51,7 @@ public class clockEVS : MonoBehaviour
             if(isMusic)
             {
                 musicManager.instance.startSwap(finalAud);
+                startedEvent = true;
             }else{
 
             if(endsDay)

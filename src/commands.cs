@@ -12,6 +12,11 @@ public class commands : MonoBehaviour
     public InputField IF;
     public Text mapText;
     
+    void Awake()
+    {
+        instance = this;
+    }
+
     // Start is called before the first frame update
     void Start()
     {

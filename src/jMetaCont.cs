@@ -62,7 +62,7 @@ public class jMetaCont : MonoBehaviour
                 // While paused, key 1 resumes or confirms quit, and key 2 opens quit or cancels
                 // it.
                 if (Input.GetButtonDown("1")) { if (isQuitting) { Quit(); } else { Play(); } }
-                else if (Input.GetButtonDown("2")) { if (isQuitting) { stopQuitting(); } else { Quit(); } }
+                else if (Input.GetButtonDown("2")) { if (isQuitting) { stopQuitting(); } else { startQuitting(); } }
 
             }
         }

@@ -255,7 +255,8 @@ public class ow_clock : MonoBehaviour
     /// </summary>
     void addHour()
     {
-        minutes = 0;
+        // Minutes past the hour carry over.
+        minutes = minutes - 60;
         hours = hours + 1;
         if (hours >= 19)
         {

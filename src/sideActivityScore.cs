@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Score with a cap; the score is clamped to maxScore each frame once reached.
+/// Score with a cap; the score is clamped to maxScore each frame once reached, and shown every
+/// frame.
 /// </summary>
 public class sideActivityScore : MonoBehaviour
 {
@@ -38,8 +39,8 @@ public class sideActivityScore : MonoBehaviour
                 endsOnMaxScore = false;
             }
             currScore = maxScore;
-            score.text = currScore.ToString();
         }
+        score.text = currScore.ToString();
     }
 
     public void addScore()

@@ -186,6 +186,8 @@ public class CashActivityTests
         });
         Host.Frame();
         score.addScoreVariable(2f);
+        Host.Frame();
+        Assert.Equal("2", score.score.text);
         score.addScoreVariable(2f);
         score.addScore();
         Host.Frame();

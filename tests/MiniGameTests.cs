@@ -260,7 +260,9 @@ public class MiniGameTests
             fist.damage = 1f;
             fist.maxHP = 3f;
             fist.timeMultiplier = 1f;
-            World.Add<sideActivityScore>("score").maxScore = 1000f;
+            sideActivityScore score = World.Add<sideActivityScore>("score");
+            score.maxScore = 1000f;
+            score.score = score.gameObject.AddComponent<Text>();
             sideActivityEnd end = World.Add<sideActivityEnd>("end");
             end.cash = 1f;
             end.scoreText = World.Add<Text>("payout");

@@ -179,7 +179,7 @@ public class OldMenusTests
             c = World.Add<commands>("commands");
             c.console = World.Child("console", c, false);
         });
-        c.openConsole(true);
+        commands.instance.openConsole(true);
         Assert.True(c.console.activeSelf);
         c.map("h3");
         Assert.False(c.console.activeSelf);

@@ -88,6 +88,9 @@ public class OverworldTests
         Host.Build("h2ow2", () => clock = Clock());
         Host.Frame();
         Assert.Equal("14:25", clock.clockT.text);
+        clock.addTime(0, 90);
+        Host.Frame();
+        Assert.Equal((15, 55), (ow_clock.hours, ow_clock.minutes));
         var player = World.Add<CapsuleCollider>("player");
         player.tag = "Player";
         Host.Send(World.Add<trigger_restartDay>("restart").gameObject, "OnTriggerEnter", player);
@@ -223,6 +226,8 @@ public class OverworldTests
         ow_clock.minutes = 0;
         Host.Frame();
         Assert.True(musicManager.instance.isSwapping);
+        World.Frames(60);
+        Assert.Equal(2, Played(good));
         Assert.Empty(Host.Exceptions);
     }
 
@@ -262,7 +267,9 @@ public class OverworldTests
         Assert.Same(done, face.sprite);
         Assert.Same(done, prog.sprite);
         ch2.instance.objFinish(2);
-        Assert.Equal(1, PlayerPrefs.GetInt("o3f"));
+        Assert.Equal((1, 0), (PlayerPrefs.GetInt("o3f"), PlayerPrefs.GetInt("aof")));
+        ch2.instance.objFinish(0);
+        Assert.Equal(1, PlayerPrefs.GetInt("aof"));
 
         ow_clock.DayStarted = true;
         daySetter.day = 2;

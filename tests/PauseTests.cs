@@ -128,6 +128,7 @@ public class PauseTests
             MenuScene.Basics();
             j = World.Add<jMetaCont>("j");
             j.pausePieceA = World.Child("pauseA", j, false);
+            j.pausePieceB = World.Child("pauseB", j, false);
         });
         Host.Frame();
         Host.Tap("ESC");
@@ -136,6 +137,8 @@ public class PauseTests
         Assert.Equal(1f, Time.timeScale);
         Host.Tap("ESC");
         Host.Tap("2");
+        Assert.True(j.isQuitting && j.pausePieceB.activeSelf);
+        Host.Tap("1");
         MenuScene.EndTransition();
         Assert.Equal("h2ow3", SceneManager.GetActiveScene().name);
         daySetter.day = 0;
