@@ -166,11 +166,14 @@ public class gruntAI : MonoBehaviour
         }
     }
     /// <summary>
-    /// Any collider leaving clears the alert.
+    /// The player leaving clears the alert.
     /// </summary>
-    private void OnTriggerExit()
+    private void OnTriggerExit(Collider other)
     {
-        isAlert = false;
+        if (other.gameObject.CompareTag("Player"))
+        {
+            isAlert = false;
+        }
     }
     private void OnCollisionEnter(Collision other)
     {

@@ -188,10 +188,12 @@ public class CombatTests
             g.GetComponent<gruntAI>().returnPoint = World.Point(0f, 0f, 20f);
         });
         gruntAI ai = g.GetComponent<gruntAI>();
-        Enter(ai, World.Add<SphereCollider>("rock"));
+        SphereCollider rock = World.Add<SphereCollider>("rock");
+        Enter(ai, rock);
         Host.Frame();
         Assert.False(ai.alertObj.activeSelf);
         Enter(ai, p.GetComponent<Collider>());
+        Host.Send(ai.gameObject, "OnTriggerExit", rock);
         World.Frames(4);
         Assert.True(ai.alertObj.activeSelf && g.GetComponent<Animator>().GetBool("w"));
         Assert.Equal(4f, g.GetComponent<SphereCollider>().radius);
