@@ -92,8 +92,8 @@ public class BasicPlayerFull : MonoBehaviour {
 
 		if(h != 0 || v != 0){
 			// The model turns toward horizontal velocity rather than input.
-			Quaternion position = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
-			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, position, TurnSpeed * Time.deltaTime);
+			Quaternion rotation = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
+			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, rotation, TurnSpeed * Time.deltaTime);
 		}
 
 	}

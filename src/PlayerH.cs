@@ -130,6 +130,6 @@ return;
         // The same iTime serves as both the invincibility window and the death delay.
         yield return new WaitForSeconds(iTime);
         P_INVINCIBLE = false;
-        print("" + "INVINCIBILITY = FALSE");
+        print("INVINCIBILITY = FALSE");
     }
 }

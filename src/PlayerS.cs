@@ -92,7 +92,6 @@ public class PlayerS : MonoBehaviour
 
     [HideInInspector]public SimpleMouseRotator mr;
 
-    Vector3 none;
     public bool notFirstLand;
 
     Shooting shoot;
@@ -349,9 +348,9 @@ public class PlayerS : MonoBehaviour
         isLooking = false;
         // Restores the walk speed that look_check set to zero.
         speed = pSpeed;
-        mc.rotation = new Quaternion(0f, 0, 0f, 1f);
-        mr.m_OriginalRotation = new Quaternion(0, 0, 0f, 1f);
-        SimpleMouseRotator.m_TargetAngles = none;
+        mc.rotation = Quaternion.identity;
+        mr.m_OriginalRotation = Quaternion.identity;
+        SimpleMouseRotator.m_TargetAngles = Vector3.zero;
         mr.enabled = false;
         tr.alertUI.SetActive(false);
     }

@@ -82,8 +82,8 @@ public class Simple3D_Player : MonoBehaviour {
 		if(h != 0 || v != 0){
 			// The model turns toward horizontal velocity, not toward input, so it lags behind
 			// direction changes.
-			Quaternion position = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
-			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, position, TurnSpeed * Time.deltaTime);
+			Quaternion rotation = Quaternion.LookRotation(new Vector3(RB.velocity.x, 0.0f, RB.velocity.z));
+			PlayerModel.localRotation = Quaternion.Slerp(PlayerModel.localRotation, rotation, TurnSpeed * Time.deltaTime);
 		}
 
 	}

@@ -89,7 +89,7 @@ namespace Character.Player{
                 }
 
                 // The body eases back upright at a rate of 6 per second while not grounded.
-                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(0, 0, 0), Time.deltaTime * 6);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.identity, Time.deltaTime * 6);
             }
         }
 
