@@ -37,7 +37,7 @@ public class chaseAI : MonoBehaviour
         if (isAlert)
         {
             // Destination renewed every frame so the agent follows the player's moving position.
-            nm.SetDestination(TaltevioPlayer.jVector); ;
+            nm.SetDestination(TaltevioPlayer.jVector);
         }
     }
     public void sCoroutine()

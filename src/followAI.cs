@@ -44,7 +44,6 @@ public class followAI : MonoBehaviour
         {
             time -= Time.deltaTime;
             nm.destination = player.position;
-            nm.destination = player.position;
         }
         else if (time <= 0)
         {

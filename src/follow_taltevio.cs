@@ -50,7 +50,6 @@ public class follow_taltevio : MonoBehaviour
 		{
 			time -= Time.deltaTime;
 			nm.destination = player.position;
-            nm.destination = player.position;
 		}
 		else if(time  <= 0 )
 		{

@@ -81,7 +81,6 @@ public class gruntAI : MonoBehaviour
         
         if (nm.velocity.sqrMagnitude != 0)
         {
-            Vector3 pos = nm.destination;
             isWalking = true;
 
             // Footstep timing: the sound fires once sTime reaches mxStep, and playFootSound resets
@@ -100,10 +99,6 @@ public class gruntAI : MonoBehaviour
         {
             isWalking = false;
         }
-
-        var b = Vector3.Distance(transform.position, PlayerS.pVector);
-
-        var w = warningRad;
     }
     
     private void LateUpdate()

@@ -20,8 +20,8 @@ public class trigger_teleport : MonoBehaviour
         if (other.gameObject.CompareTag("Player"))
         {
             // These are static fields, so this resets the look angles for every FreeLookCam.
-            UnityStandardAssets.Cameras.FreeLookCam.m_TiltAngle = 0;
-            UnityStandardAssets.Cameras.FreeLookCam.m_LookAngle = y;
+            FreeLookCam.m_TiltAngle = 0;
+            FreeLookCam.m_LookAngle = y;
             holderPlayer.flc1.enabled = true;
             holderPlayer.player.position = newPoint.position;
             PlayerS.instance.pModel.rotation = newPoint.rotation;
