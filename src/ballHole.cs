@@ -24,9 +24,8 @@ public class ballHole : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         // Assumes every collider that enters carries a ballID component.
-        ballID otherBall = other.gameObject.GetComponent<ballID>();
-        ball = otherBall;
-        if (holeID == otherBall.id)
+        ball = other.gameObject.GetComponent<ballID>();
+        if (holeID == ball.id)
         {
             winBall();
         }

@@ -69,7 +69,7 @@ public class collectController : MonoBehaviour
 
 
         }
-        if (isDepositObj) { amt.text = collect.ToString(); } else { amtObj.text = collect.ToString(); };
+        if (isDepositObj) { amt.text = collect.ToString(); } else { amtObj.text = collect.ToString(); }
     }
     /// <summary>
     /// Opens the blocking door by animation or by hiding it, then enters deposit mode.

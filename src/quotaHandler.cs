@@ -22,7 +22,6 @@ public class quotaHandler : MonoBehaviour
 
     public GameObject[] calbeviaTeleports;
 
-    int qu;
     public bool calbevia;
     
     void Start()
@@ -87,8 +86,7 @@ public class quotaHandler : MonoBehaviour
         {
             // The cleared share in whole percent, e.g. 2 of 3 gives 66. With maxEnemies 0 it
             // throws.
-            qu = enemiesCleared * 100 / maxEnemies;
-            currQuota = qu;
+            currQuota = enemiesCleared * 100 / maxEnemies;
             Debug.Log(currQuota.ToString());
         }
 
