@@ -187,7 +187,7 @@ public class Dialog2D : MonoBehaviour
     {
         index--;
         delayA = delay;
-        text.text = dialog[index].ToString();
+        text.text = dialog[index];
         if (dialogIMG.sprite != dbarSpriteData.instance.dbarSprites[characterIndex[index]])
             {
                 dialogIMG.sprite = dbarSpriteData.instance.dbarSprites[characterIndex[index]];

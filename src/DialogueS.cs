@@ -190,7 +190,7 @@ public class DialogueS : MonoBehaviour
     {
         index--;
         delayA = delay;
-        text.text = dialog[index].ToString();
+        text.text = dialog[index];
         if (dialogIMG.sprite != dialogTex[characterIndex[index]])
             {
                 dialogIMG.sprite = dialogTex[characterIndex[index]];

@@ -73,7 +73,7 @@ public class NPCGeneric : MonoBehaviour
         clickRateA = clickRate;
         // Parks the dialogue camera 4 units behind the pivot with identity rotation; EndDialogue
         // restores the same pose.
-        DialogueCam.localRotation = new Quaternion(0, 0, 0, 1);
+        DialogueCam.localRotation = Quaternion.identity;
         DialogueCam.localPosition = new Vector3(0, 0, -4);
     }
 
@@ -166,7 +166,7 @@ public class NPCGeneric : MonoBehaviour
         DialogueCam.gameObject.SetActive(false);
         dialogueObject.gameObject.SetActive(false);
         DialogueCam.parent = Pivot;
-        DialogueCam.localRotation = new Quaternion(0, 0, 0, 1);
+        DialogueCam.localRotation = Quaternion.identity;
         DialogueCam.localPosition = new Vector3(0, 0, -4);
         dialogueInt = 0;
         cam.m_TurnSpeed = 1.5f;

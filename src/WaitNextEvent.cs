@@ -11,7 +11,7 @@ public class WaitNextEvent : MonoBehaviour
     [Header("Cam Switch")]
     public bool isCamSwitch;
 
-    private EventStarter derive;
+    private EventStarter curr;
 
     private GameObject cam;
 
@@ -33,7 +33,7 @@ public class WaitNextEvent : MonoBehaviour
     public Sprite newimg;
     void Start()
     {
-        derive = GetComponent<EventStarter>();
+        curr = GetComponent<EventStarter>();
     }
 
     void Update()
@@ -45,7 +45,7 @@ public class WaitNextEvent : MonoBehaviour
 
         if (waitTimeA <= 0 && startWait && !finished)
         {
-            derive.StopWait();
+            curr.StopWait();
             finished = true;
         }
     }

@@ -12,7 +12,7 @@ public class calbevia_animWait : MonoBehaviour {
     void Update () {
         if (isWaiting == true)
         {
-            if (waitTime < 0 && waitTime <= 0)
+            if (waitTime < 0)
             {
                 isWaiting = false;
             }
