@@ -83,9 +83,6 @@ public class jMetaCont : MonoBehaviour
         Time.timeScale = 1;
         isQuitting = false;
         pausePieceA.SetActive(false);
-        paused = false;
-        Time.timeScale = 1;
-        isQuitting = false;
         Cursor.lockState = CursorLockMode.Locked;
         Cursor.visible = false;
     }

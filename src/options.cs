@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Has no behaviour in the code shown.
+/// Has no behaviour.
 /// </summary>
 public class options : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Has no members in the code shown.
+/// Has no members.
 /// </summary>
 public class showMouse : MonoBehaviour
 {
