@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Has no behaviour in the code shown.
+/// Has no behaviour.
 /// </summary>
 public class gameOver : MonoBehaviour
 {

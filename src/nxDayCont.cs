@@ -7,9 +7,9 @@ public class nxDayCont : MonoBehaviour
 {
     public void disableOtherButtons()
     {
-        foreach (Transform transform in this.transform)
+        foreach (Transform child in transform)
         {
-            transform.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
     }
 }

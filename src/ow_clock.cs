@@ -68,7 +68,7 @@ public class ow_clock : MonoBehaviour
         fClock = 0;
         minutes = 0;
         // Minutes were just set to 0, so this is always false and the leading zero is needed.
-        over10 = (minutes > 9) ? true : false;
+        over10 = minutes > 9;
         zero = "0";
     }
 
@@ -200,7 +200,7 @@ public class ow_clock : MonoBehaviour
 
         }
         // Pads minutes to two digits, for example 7 becomes "8:07" and 12 becomes "8:12".
-        over10 = (minutes > 9) ? true : false;
+        over10 = minutes > 9;
 
         if (over10)
         {
@@ -251,7 +251,7 @@ public class ow_clock : MonoBehaviour
     }
 
     /// <summary>
-    /// From hour 19 onward the clock text turns red. Nothing shown here turns it back.
+    /// From hour 19 onward the clock text turns red. Nothing turns it back.
     /// </summary>
     void addHour()
     {

@@ -104,7 +104,7 @@ public class transition : MonoBehaviour
         }
         if (metaCont.META != null)
         {
-            metaCont.META.cannotPause = true; ;
+            metaCont.META.cannotPause = true;
         }
     }
     public void sTransIMG(Sprite nIMG, EventStarter nx)
@@ -170,7 +170,7 @@ public class transition : MonoBehaviour
         }
         if (metaCont.META != null)
         {
-            metaCont.META.cannotPause = true; ;
+            metaCont.META.cannotPause = true;
         }
     }
 
