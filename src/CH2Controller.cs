@@ -37,7 +37,7 @@ public class CH2Controller : MonoBehaviour {
 	Animator wepAnim;
 	public float r;
 	public float wepDamage;
-	float tba;
+	float timeBetweenAttackA;
 	public float TimeBetweenAttack;
 
 	[Header("UI")]
@@ -70,7 +70,7 @@ public class CH2Controller : MonoBehaviour {
 	void Update () {
 
 		// Attacks wait TimeBetweenAttack after the last one.
-		if (actionArea == true && Input.GetButtonDown ("LMB") && tba <= 0) {
+		if (actionArea == true && Input.GetButtonDown ("LMB") && timeBetweenAttackA <= 0) {
 			Attack ();
 		}
 
@@ -97,8 +97,8 @@ public class CH2Controller : MonoBehaviour {
 
 	void FixedUpdate (){
 		// Counts down to slightly below zero and then stops.
-		if (tba >= 0){
-			tba -= Time.deltaTime;
+		if (timeBetweenAttackA >= 0){
+			timeBetweenAttackA -= Time.deltaTime;
 		}
 	}
 
@@ -115,7 +115,7 @@ public class CH2Controller : MonoBehaviour {
 	void Attack (){
 
 		// The cooldown restarts on every attack.
-		tba = TimeBetweenAttack;
+		timeBetweenAttackA = TimeBetweenAttack;
 		playerAudio.clip = clips [3];
 		playerAudio.Play ();
 

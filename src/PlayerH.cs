@@ -11,7 +11,7 @@ public class PlayerH : MonoBehaviour
 {
     [Header("PLAYER HEALTH SCRIPT")]
     public float iTime;
-    public static PlayerH p2;
+    public static PlayerH instance;
     PlayerS pS;
     Shooting s;
 
@@ -46,7 +46,7 @@ public class PlayerH : MonoBehaviour
          lvl = SceneManager.GetActiveScene().name;       
         pS = GetComponent<PlayerS>();
         sMesh = pS.mesh.GetComponent<SkinnedMeshRenderer>();
-        p2 = this;
+        instance = this;
         health = maxHealth;
         DEAD = health <= 0;
         // Evaluated once in Start, just after health was set to maxHealth, so it is false unless

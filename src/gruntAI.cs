@@ -131,7 +131,7 @@ public class gruntAI : MonoBehaviour
             // The delay lets the swing animation play before damage lands.
             yield return new WaitForSeconds(0.25f);
         
-            PlayerH.p2.PDMG(dmgINT);
+            PlayerH.instance.PDMG(dmgINT);
             
             if (returnPoint != null)
             {

@@ -47,7 +47,7 @@ public class homingProj : MonoBehaviour
         
         if(player == true)
         {
-            PlayerH.p2.PDMG(dmg);
+            PlayerH.instance.PDMG(dmg);
         }
         
         Destroy(gameObject);

@@ -147,7 +147,7 @@ public class metaCont: MonoBehaviour
         }
 
         // While the player is dead the cursor stays free and the lock below is skipped.
-        if (isPaused == false && PlayerH.p2 != null && PlayerH.p2.DEAD == true)
+        if (isPaused == false && PlayerH.instance != null && PlayerH.instance.DEAD == true)
         {
             Debug.Log("fullytrani On Seeds");
             Cursor.lockState = CursorLockMode.None;

@@ -83,7 +83,7 @@ public class trigger_transition : MonoBehaviour
                         break;
                     case 2:
                         soundManager.instance.playHurtSting();
-                        PlayerH.p2.PDMG(1);
+                        PlayerH.instance.PDMG(1);
                         break;
                 }
                 break;

@@ -200,7 +200,7 @@ public class CombatTests
         World.Frames(50);
         Assert.True(g.GetComponent<Animator>().GetBool("a"));
         Assert.Contains(ai.swing, Host.Sounds);
-        Assert.True(PlayerH.p2.health < 3);
+        Assert.True(PlayerH.instance.health < 3);
         Assert.True(g.transform.position.z > 10f);
         Host.Send(ai.gameObject, "OnTriggerExit", p.GetComponent<Collider>());
         World.Frames(30);
@@ -214,12 +214,12 @@ public class CombatTests
         Assert.True(ai.alertObj.activeSelf);
         World.Frames(15);
         Assert.True(area == null);
-        int health = PlayerH.p2.health;
+        int health = PlayerH.instance.health;
         ai.isDead = true;
         g.transform.position = p.transform.position;
         g.GetComponent<Animator>().ResetTrigger("a");
         World.Frames(40);
-        Assert.Equal(health, PlayerH.p2.health);
+        Assert.Equal(health, PlayerH.instance.health);
         Assert.False(g.GetComponent<Animator>().GetBool("a"));
         ai.isDead = false;
         ai.returnPoint = null;
@@ -447,7 +447,7 @@ public class CombatTests
         homing.dmg = 1;
         World.Frames(40);
         Assert.True(homing == null);
-        Assert.Equal(2, PlayerH.p2.health);
+        Assert.Equal(2, PlayerH.instance.health);
 
         mine m = World.Add<Rigidbody>("mine").gameObject.AddComponent<Animator>().gameObject.AddComponent<mine>();
         m.force = new[] { 3f, 6f };

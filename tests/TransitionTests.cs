@@ -146,7 +146,7 @@ public class TransitionTests
         move.transitionMode = 2;
         World.Frames(30);
         move.TRANS();
-        Assert.Equal(2, PlayerH.p2.health);
+        Assert.Equal(2, PlayerH.instance.health);
 
         trigger_transition scene = Connector(trigger_transition.connectType.transitionScene);
         scene.nextSceneID = "h3";
