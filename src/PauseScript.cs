@@ -15,7 +15,7 @@ public class PauseScript : MonoBehaviour
     public static int menuSelect;
 
     public float timetoTruePause;
-    float TTTPA;
+    float timetoTruePauseA;
 
     // Start is called before the first frame update
     void Start()
@@ -43,12 +43,12 @@ public class PauseScript : MonoBehaviour
         if(isPaused == true)
         {
             //tiny delay
-            if(TTTPA > 0f)
+            if(timetoTruePauseA > 0f)
             {
                 // Uses Time.deltaTime, which still runs because timeScale is not yet 0.
-                TTTPA -= Time.deltaTime;
+                timetoTruePauseA -= Time.deltaTime;
             }
-            if(TTTPA <= 0f)
+            if(timetoTruePauseA <= 0f)
             {
                 Time.timeScale = 0;
             }
@@ -64,7 +64,7 @@ public class PauseScript : MonoBehaviour
     public void pause()
     {
         isPaused = true;
-        TTTPA = timetoTruePause;
+        timetoTruePauseA = timetoTruePause;
     }
 
 

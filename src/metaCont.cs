@@ -34,7 +34,7 @@ public class metaCont: MonoBehaviour
     [Header("Idle Time")]
     public float timetoIdle;
     bool idle;
-    float ttiA;
+    float timetoIdleA;
     float x;
     float y;
 
@@ -309,16 +309,16 @@ public class metaCont: MonoBehaviour
     {
         x = Input.GetAxis("Horizontal");
         y = Input.GetAxis("Vertical");
-        if(ttiA <= timetoIdle && x == 0f && y == 0f)
+        if(timetoIdleA <= timetoIdle && x == 0f && y == 0f)
         {
-            ttiA += Time.deltaTime;
+            timetoIdleA += Time.deltaTime;
         }
         if(x != 0f || y != 0f || Input.GetButtonDown("LMB") || Input.GetButtonDown("RMB") ||
             Input.GetButtonDown("SPC") || Input.GetButtonDown("ESC"))
         {
-            ttiA = 0f;
+            timetoIdleA = 0f;
         }
-        if(ttiA >= timetoIdle)
+        if(timetoIdleA >= timetoIdle)
         {
             idle = true;
             if(isPaused == false)
