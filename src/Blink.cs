@@ -8,7 +8,7 @@ public class Blink : MonoBehaviour
     SkinnedMeshRenderer sm;
 
     public Texture[] blinkTex;
-    float bRateA;
+    float blinkRateA;
     public float blinkRate; //average time between blinks
 
     bool isBlinked;
@@ -26,13 +26,13 @@ public class Blink : MonoBehaviour
         // Accessing materials makes instance copies, so the change touches only this renderer.
         sm.materials[blinkIndex].SetTexture("_MainTex", blinkTex[0]);
         isBlinked = false; //start off eyes opened!
-        bRateA = blinkRate;
+        blinkRateA = blinkRate;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (bRateA <= 0f)
+        if (blinkRateA <= 0f)
         {
             //arrived at either an open or a completely closed position
             if (isBlinked == true)
@@ -46,20 +46,20 @@ public class Blink : MonoBehaviour
         }
         else //not yet arrived
         {
-            bRateA -= Time.deltaTime;
+            blinkRateA -= Time.deltaTime;
         }
     }
 
     void Open()
     {
-        bRateA = blinkRate;
+        blinkRateA = blinkRate;
         sm.materials[blinkIndex].SetTexture("_MainTex", blinkTex[0]);
         isBlinked = false;
     }
     void Close()
     {
         //Hardcode to allow us to see it close:
-        bRateA = 0.1f;
+        blinkRateA = 0.1f;
         sm.materials[blinkIndex].SetTexture("_MainTex", blinkTex[1]);
         isBlinked = true;
     }
