@@ -23,7 +23,7 @@ public class NPCh2 : MonoBehaviour {
 	Animator uiAnimator;
 
 	public float timeDelay;
-	float tdA;
+	float timeDelayA;
 
 
 
@@ -47,21 +47,21 @@ public class NPCh2 : MonoBehaviour {
 			CH2Controller.talking = true;
 
 			// Non-short-circuit &, so both sides are evaluated.
-			if ((Input.GetButtonDown ("LMB") & tdA <= 0)) {
+			if ((Input.GetButtonDown ("LMB") & timeDelayA <= 0)) {
 				dialogueInt++;
-				tdA = timeDelay;
+				timeDelayA = timeDelay;
 				uiAnimator.SetTrigger ("Select");
 
 			}
-			if ((Input.GetButtonDown ("RMB") & tdA <= 0)) {
-				tdA = timeDelay;
+			if ((Input.GetButtonDown ("RMB") & timeDelayA <= 0)) {
+				timeDelayA = timeDelay;
 				// Nothing here keeps the index from going below zero.
 				dialogueInt--;
 				uiAnimator.SetTrigger ("Select");
 			}
 
-			if (tdA > 0){
-				tdA -= Time.deltaTime;
+			if (timeDelayA > 0){
+				timeDelayA -= Time.deltaTime;
 			}
 
 
@@ -92,7 +92,7 @@ public class NPCh2 : MonoBehaviour {
 		isTalking = true;
 		dialogueInt = 0;
 		// Starting with the delay keeps the click that opened the talk from also advancing it.
-		tdA = timeDelay;
+		timeDelayA = timeDelay;
 		SelectUI ();
 	}
 
