@@ -18,7 +18,6 @@ public class ChangeMat : MonoBehaviour {
 	}
     private void Update()
     {
-        bool B = false;
         if (Input.GetButtonDown("LMB"))
         {
             // Each click advances the material and fires the change animation.
@@ -28,8 +27,7 @@ public class ChangeMat : MonoBehaviour {
         // Past the last material only the end animation is left to play.
         if (matint >= endint)
         {
-            B = true;
-            Anim.SetBool("End",B);
+            Anim.SetBool("End", true);
             return;
         }
         SelectMat();
