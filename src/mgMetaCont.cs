@@ -131,9 +131,6 @@ public class mgMetaCont : MonoBehaviour
         isQuitting = false;
 
         pausePieceA.SetActive(false);
-        paused = false;
-        Time.timeScale = 1;
-        isQuitting = false;
         // The cursor stays visible on resume when the game is played with a cursor.
         if(cursorPlay == false)
         {
